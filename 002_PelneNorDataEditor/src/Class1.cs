@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Collections.Specialized;
-using ExDateTime;
 
 
 namespace PelneNor.DataEditor
@@ -249,7 +248,7 @@ namespace PelneNor.DataEditor
 			writer.WriteStartElement("datetime");
 			// An unset TimeFrom is taken to be MinValue and an unset TimeTo to be MaxValue; either
 			// end can be left out, and an empty datetime element is still written.
-			if (record.TimeFrom > ExDateTime.ExDateTime.MinValue)
+			if (record.TimeFrom > ExDateTime.MinValue)
 			{
 				//S<from>
 				writer.WriteStartElement("from");
@@ -265,7 +264,7 @@ namespace PelneNor.DataEditor
 				//E<from>
 				writer.WriteEndElement();
 			}
-			if (record.TimeTo < ExDateTime.ExDateTime.MaxValue)
+			if (record.TimeTo < ExDateTime.MaxValue)
 			{
 				//S<to>
 				writer.WriteStartElement("to");
@@ -355,8 +354,8 @@ namespace PelneNor.DataEditor
 		/// </summary>
 		public double ResolutionMin = double.NaN;
 		public double ResolutionMax = double.NaN;
-		public ExDateTime.ExDateTime TimeFrom;
-		public ExDateTime.ExDateTime TimeTo;
+		public ExDateTime TimeFrom;
+		public ExDateTime TimeTo;
 		public bool ExistTimeEdge;
 		public bool IsTimeEdgeFromOpen;
 		public bool IsTimeEdgeToOpen;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.Xml.Serialization;
-using ExDateTime;
 
 namespace PelneNor.DataEditor
 {

@@ -2952,7 +2952,7 @@ namespace PelneNor.DataEditor
                 {
                     return false;
                 }
-                if (dataset.DataItems["Time"].ValueType == "fix" && !ExDateTime.TryParse(dataset.DataItems["Time"].Value, ref from))
+                if (dataset.DataItems["Time"].ValueType == "fix" && !ExDateTime.TryParse(dataset.DataItems["Time"].Value, out from))
                 {
                     return false;
                 }
@@ -2963,7 +2963,7 @@ namespace PelneNor.DataEditor
                 {
                     return false;
                 }
-                if (dataset.DataItems["TimeFrom"].ValueType == "fix" && !ExDateTime.TryParse(dataset.DataItems["TimeFrom"].Value, ref from))
+                if (dataset.DataItems["TimeFrom"].ValueType == "fix" && !ExDateTime.TryParse(dataset.DataItems["TimeFrom"].Value, out from))
                 {
                     return false;
                 }
@@ -2971,7 +2971,7 @@ namespace PelneNor.DataEditor
                 {
                     return false;
                 }
-                if (dataset.DataItems["TimeTo"].ValueType == "fix" && !ExDateTime.TryParse(dataset.DataItems["TimeTo"].Value, ref to))
+                if (dataset.DataItems["TimeTo"].ValueType == "fix" && !ExDateTime.TryParse(dataset.DataItems["TimeTo"].Value, out to))
                 {
                     return false;
                 }
@@ -3163,7 +3163,7 @@ namespace PelneNor.DataEditor
                     // open to the past.
                     record.TimeFrom = ExDateTime.MinValue;
                 }
-                else if (!ExDateTime.TryParse(buf, ref record.TimeFrom))
+                else if (!ExDateTime.TryParse(buf, out record.TimeFrom))
                 {
                     return false;
                 }
@@ -3174,7 +3174,7 @@ namespace PelneNor.DataEditor
                     // to the future.
                     record.TimeTo = ExDateTime.MaxValue;
                 }
-                else if (!ExDateTime.TryParse(buf, ref record.TimeTo))
+                else if (!ExDateTime.TryParse(buf, out record.TimeTo))
                 {
                     return false;
                 }
@@ -3190,7 +3190,7 @@ namespace PelneNor.DataEditor
             }
             else
             {
-                if (!ExDateTime.TryParse(getItemData("Time", dataset, reader), ref record.TimeFrom))
+                if (!ExDateTime.TryParse(getItemData("Time", dataset, reader), out record.TimeFrom))
                 {
                     return false;
                 }

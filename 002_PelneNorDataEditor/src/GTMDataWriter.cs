@@ -2,7 +2,6 @@ using System.IO;
 using System.Xml;
 using System.Text;
 using System.Drawing;
-using ExDateTime;
 
 namespace PelneNor.DataEditor
 {
@@ -105,10 +104,10 @@ namespace PelneNor.DataEditor
 			// is written as an empty element rather than an extreme date.
 			writer.WriteElementString(
 				"begin", nsGt,
-				range.TimeBegin == ExDateTime.ExDateTime.MaxValue ? null : range.TimeBegin.ToString("s"));
+				range.TimeBegin == ExDateTime.MaxValue ? null : range.TimeBegin.ToString("s"));
 			writer.WriteElementString(
 				"end", nsGt,
-				range.TimeEnd == ExDateTime.ExDateTime.MinValue ? null : range.TimeEnd.ToString("s"));
+				range.TimeEnd == ExDateTime.MinValue ? null : range.TimeEnd.ToString("s"));
 			//E</temporal>
 			writer.WriteEndElement();
 
@@ -364,11 +363,11 @@ namespace PelneNor.DataEditor
 			//S<symbol>
 			switch (setting.SymbolType)
 			{
-				// Symbol types other than Triangle and Square are written as "circle".
-				case SymbolTypes.Triangle:
+				// Symbol types other than Triangle and Rectangle are written as "circle".
+				case (int)SymbolTypeEnum.Triangle:
 					writer.WriteElementString("symbol", nsHgis, "triangle");
 					break;
-				case SymbolTypes.Square:
+				case (int)SymbolTypeEnum.Rectangle:
 					writer.WriteElementString("symbol", nsHgis, "rectangle");
 					break;
 				default:

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Xml.Serialization;
-using ExDateTime;
 
 
 namespace PelneNor.DataEditor

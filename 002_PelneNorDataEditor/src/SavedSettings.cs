@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Windows.Forms ;
 using System.Drawing;
-using ExDateTime;
 
 
 namespace PelneNor.DataEditor

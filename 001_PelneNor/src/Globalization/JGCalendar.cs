@@ -583,7 +583,7 @@ namespace PelneNor.Globalization
         {
 
             // 指定出来る年号が無いなら例外
-            if (era != (int)Eras.UnSpecifiedEra && !this.ExistEra(era))
+            if (era != Calendar.CurrentEra && !this.ExistEra(era))
                 throw new ArgumentOutOfRangeException("era", Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_BadDateValue"));
 
             // 不正な年数のチェック
@@ -612,11 +612,11 @@ namespace PelneNor.Globalization
         {
 
             // 指定出来る年号が無いなら例外
-            if (era != (int)Eras.UnSpecifiedEra && !this.ExistEra(era))
+            if (era != Calendar.CurrentEra && !this.ExistEra(era))
                 throw new ArgumentOutOfRangeException("era", Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_BadDateValue"));
 
             // 年号が指定されていないなら西暦とする
-            if (era == (int)Eras.UnSpecifiedEra)
+            if (era == Calendar.CurrentEra)
                 era = ADEra;
 
             // 不正な年数のチェック
@@ -668,11 +668,11 @@ namespace PelneNor.Globalization
         {
 
             // 指定出来る年号が無いなら例外
-            if (era != (int)Eras.UnSpecifiedEra && !this.ExistEra(era))
+            if (era != Calendar.CurrentEra && !this.ExistEra(era))
                 throw new ArgumentOutOfRangeException("era", Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_BadDateValue"));
 
             // 年号が指定されていないなら西暦とする
-            if (era == (int)Eras.UnSpecifiedEra)
+            if (era == Calendar.CurrentEra)
                 era = ADEra;
 
             // 不正な年数のチェック
@@ -731,11 +731,11 @@ namespace PelneNor.Globalization
         public override bool IsLeapYear(long year, int era)
         {
             // 指定出来る年号が無いなら例外
-            if (era != (int)Eras.UnSpecifiedEra && !this.ExistEra(era))
+            if (era != Calendar.CurrentEra && !this.ExistEra(era))
                 throw new ArgumentOutOfRangeException("era", Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_BadDateValue"));
 
             // 年号が指定されていないなら西暦とする
-            if (era == (int)Eras.UnSpecifiedEra)
+            if (era == Calendar.CurrentEra)
                 era = ADEra;
 
             // 不正な年数のチェック
@@ -772,11 +772,11 @@ namespace PelneNor.Globalization
         {
 
             // 指定出来る年号が無いなら例外
-            if (era != (int)Eras.UnSpecifiedEra && !this.ExistEra(era))
+            if (era != Calendar.CurrentEra && !this.ExistEra(era))
                 throw new ArgumentOutOfRangeException("era", Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_BadDateValue"));
 
             // 年号が指定されていないなら西暦とする
-            if (era == (int)Eras.UnSpecifiedEra)
+            if (era == Calendar.CurrentEra)
                 era = ADEra;
 
             // 不正な年数のチェック
@@ -809,11 +809,11 @@ namespace PelneNor.Globalization
         {
 
             // 指定出来る年号が無いなら例外
-            if (era != (int)Eras.UnSpecifiedEra && !this.ExistEra(era))
+            if (era != Calendar.CurrentEra && !this.ExistEra(era))
                 throw new ArgumentOutOfRangeException("era", Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_BadDateValue"));
 
             // 年号が指定されていないなら西暦とする
-            if (era == (int)Eras.UnSpecifiedEra)
+            if (era == Calendar.CurrentEra)
                 era = ADEra;
 
             // 不正な年数のチェック
@@ -1103,7 +1103,7 @@ namespace PelneNor.Globalization
             if (day < 1)
                 throw new ArgumentOutOfRangeException("day", Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_BadDateValue"));
 
-            if (era != (int)Eras.UnSpecifiedEra && !this.ExistEra(era))
+            if (era != Calendar.CurrentEra && !this.ExistEra(era))
                 throw new ArgumentOutOfRangeException("era", Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_BadDateValue"));
 
             if (year <= 0 && era == JGCalendar.BCEra)
@@ -1288,7 +1288,7 @@ namespace PelneNor.Globalization
 
         }
 
-        protected override string FormatDecoderYear(string specifier, PelneNor.Globalization.ExCalendar.ExDateTimeFormatInfo info, PelneNor.Globalization.ExCalendar.ExDateTime time)
+        protected override string FormatDecoderYear(string specifier, PelneNor.Globalization.ExCalendar.ExDateTimeFormatInfo info, PelneNor.ExDateTime time)
         {
 
             long year = this.GetYear(time);
@@ -1334,7 +1334,7 @@ namespace PelneNor.Globalization
 
         }
 
-        protected virtual string FormatDecoderCentury(string specifier, PelneNor.Globalization.ExCalendar.ExDateTimeFormatInfo info, PelneNor.Globalization.ExCalendar.ExDateTime time)
+        protected virtual string FormatDecoderCentury(string specifier, PelneNor.Globalization.ExCalendar.ExDateTimeFormatInfo info, PelneNor.ExDateTime time)
         {
 
             long year = this.GetYear(time);
