@@ -610,6 +610,8 @@ namespace PelneNor.Globalization
 		protected override string FormatEncoderEra(string specifier, ExDateTimeFormatInfo info, string text, System.Globalization.DateTimeStyles styles, DateTimeDataset date)
 		{
 			string cEra;
+			// The borrowed calendar's eras; this calendar's own Eras property always throws.
+			int[] Eras = ((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.Eras;
 			// Removing '%' makes "%g" reach the same case as "g".
 			specifier = specifier.Replace("%", "");
 
