@@ -12,11 +12,16 @@ namespace PelneNor.Tests
 	public class FormLayerTests : IDisposable
 	{
 		private readonly string folder = Path.Combine(Path.GetTempPath(), "pelnenor-" + Guid.NewGuid().ToString("N"));
-		private readonly FormLayer form = new FormLayer();
+		private readonly FormLayer form;
 
 		public FormLayerTests()
 		{
 			Directory.CreateDirectory(folder);
+			// The last start's settings come back at every start; each test begins from UTF-8.
+			AppSettings settings = new AppSettings();
+			settings.Encode = "UTF-8";
+			settings.Save();
+			form = new FormLayer();
 			form.Show();
 		}
 
@@ -269,6 +274,66 @@ namespace PelneNor.Tests
 			Assert.DoesNotContain("<record>", xml);
 			Assert.Equal("3", Get<Label>("labelErrorValue").Text);
 			Assert.Equal("Dataset \"default\" - Invalid Time Setting", Saved("_error.log").Trim());
+		}
+
+		[Fact]
+		public void EachDatasetReadsItsOwnColumns()
+		{
+			Drop(Write("sets.csv", "2000-01-01,a,2001-01-01,b\n"));
+			string xml = Save(() =>
+			{
+				Check("radioButtonTimePoint", true);
+				MapColumn(0, "Time");
+				MapColumn(1, "Value");
+				ListView sets = Get<ListView>("listViewDataset");
+				Button add = Get<Button>("buttonDatasetAdd");
+				add.PerformClick();
+				add.Focus();
+				add.PerformClick();
+				add.Focus();
+				Call("listViewDataset_AfterLabelEdit", sets, new LabelEditEventArgs(2, "second"));
+				MapColumn(2, "Time");
+				MapColumn(3, "Value");
+				Get<Button>("buttonDatasetUp").PerformClick();
+				sets.Items[2].Selected = true;
+				Call("listViewDataset_KeyDown", sets, new KeyEventArgs(Keys.Delete));
+				Assert.Equal(new[] { "default", "second" }, sets.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+			});
+			Assert.Contains("<record>\n        <datetime>\n            <from>2000-01-01", xml.Replace("\r", ""));
+			Assert.Contains("<record group=\"second\">\n        <datetime>\n            <from>2001-01-01", xml.Replace("\r", ""));
+			Assert.Contains("<item name=\"title\">b</item>", xml);
+			Assert.Equal("2", Get<Label>("labelOutputValue").Text);
+		}
+
+		[Fact]
+		public void NewLayerReturnsToFirstStep()
+		{
+			Drop(Write("table.csv", "a,b\n"));
+			Get<Button>("buttonNext").PerformClick();
+			ToolStripMenuItem file = (ToolStripMenuItem)Get<MenuStrip>("menuStripLayer").Items[0];
+			file.DropDownItems.Cast<ToolStripItem>().First(i => i.Name == "newToolStripMenuItem").PerformClick();
+			Assert.Equal(0, Get<TabControl>("tabControlLayerMain").SelectedIndex);
+			Assert.Equal("", Get<TextBox>("textBoxLoadFileName").Text);
+			Assert.Equal(0, Get<DataGridView>("dataGridViewFile").ColumnCount);
+			Assert.False(Get<Button>("buttonPrevious").Enabled);
+		}
+
+		[Fact]
+		public void ClosingSavesSettingsForTheNextStart()
+		{
+			Get<TextBox>("textBoxLoadFolder").Text = folder;
+			Get<TextBox>("textBoxSaveFolder").Text = folder;
+			Get<ComboBox>("comboBoxEncoding").SelectedIndex = 1;
+			Get<CheckBox>("checkBoxErrorLog").Checked = true;
+			form.Close();
+			using (FormLayer next = new FormLayer())
+			{
+				next.Show();
+				Assert.Equal(folder, next.Controls.Find("textBoxLoadFolder", true)[0].Text);
+				Assert.Equal(folder, next.Controls.Find("textBoxSaveFolder", true)[0].Text);
+				Assert.Equal(1, ((ComboBox)next.Controls.Find("comboBoxEncoding", true)[0]).SelectedIndex);
+				Assert.True(((CheckBox)next.Controls.Find("checkBoxErrorLog", true)[0]).Checked);
+			}
 		}
 	}
 }
