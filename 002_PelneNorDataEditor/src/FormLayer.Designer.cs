@@ -1089,6 +1089,7 @@ namespace PelneNor.DataEditor
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.FormLayer_DragDrop);
             this.DragEnter += new System.Windows.Forms.DragEventHandler(this.FormLayer_DragEnter);
             this.Resize += new System.EventHandler(this.FormLayer_Resize);
+            this.Move += new System.EventHandler(this.FormLayer_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewFile)).EndInit();
             this.tabControlLayerMain.ResumeLayout(false);
             this.tabPageLayerLoad.ResumeLayout(false);

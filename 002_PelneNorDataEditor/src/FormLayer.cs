@@ -105,7 +105,7 @@ namespace PelneNor.DataEditor
         /// <summary>
         /// アプリケーション設定
         /// </summary>
-        private AppSettings appSettings = new AppSettings();
+        internal AppSettings appSettings = new AppSettings();
         /// <summary>
         /// 通常モードでのフォームの位置を保管するフィールド
         /// </summary>

@@ -34,7 +34,6 @@ namespace PelneNor.DataEditor
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Preview";
 			this.Load += new System.EventHandler(this.FormLayerStylePreview_Load);
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormLayerStylePreview_FormClosed);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBoxPreview)).EndInit();
 			this.ResumeLayout(false);
 		}

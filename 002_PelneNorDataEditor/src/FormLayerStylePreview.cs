@@ -11,8 +11,9 @@ namespace PelneNor.DataEditor
 	{
 		/// <summary>
 		/// 位置と高さを記録するアプリケーション設定です。
+		/// 持ち主の FormLayer と同じ設定を使い、FormLayer の終了時に一緒に保存されます。
 		/// </summary>
-		private AppSettings appSettings = new AppSettings();
+		private AppSettings appSettings;
 
 		public FormLayerStylePreview()
 		{
@@ -31,6 +32,7 @@ namespace PelneNor.DataEditor
 
 		private void FormLayerStylePreview_Load(object sender, EventArgs e)
 		{
+			appSettings = ((FormLayer)Owner).appSettings;
 			// A saved location of (0,0) and a height of 0 mean nothing was stored.
 			if (appSettings.FormLayerStlePreviewLocation != new Point(0, 0))
 			{
@@ -40,13 +42,14 @@ namespace PelneNor.DataEditor
 			{
 				this.Height = appSettings.FormLayerStlePreviewHeight;
 			}
+			this.Move += new EventHandler(this.FormLayerStylePreview_MoveOrResize);
+			this.Resize += new EventHandler(this.FormLayerStylePreview_MoveOrResize);
 		}
 
-		private void FormLayerStylePreview_FormClosed(object sender, FormClosedEventArgs e)
+		private void FormLayerStylePreview_MoveOrResize(object sender, EventArgs e)
 		{
 			appSettings.FormLayerStlePreviewLocation = this.Location;
 			appSettings.FormLayerStlePreviewHeight = this.Height;
-			appSettings.Save();
 		}
 	}
 }
