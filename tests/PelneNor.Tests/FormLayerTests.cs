@@ -9,12 +9,13 @@ using Xunit;
 
 namespace PelneNor.Tests
 {
-	public class FormLayerTests : IDisposable
+	/// <summary>A FormLayer shown modeless, with the helpers that walk its wizard.</summary>
+	public abstract class WizardTests : IDisposable
 	{
-		private readonly string folder = Path.Combine(Path.GetTempPath(), "pelnenor-" + Guid.NewGuid().ToString("N"));
-		private readonly FormLayer form;
+		protected readonly string folder = Path.Combine(Path.GetTempPath(), "pelnenor-" + Guid.NewGuid().ToString("N"));
+		protected readonly FormLayer form;
 
-		public FormLayerTests()
+		protected WizardTests()
 		{
 			Directory.CreateDirectory(folder);
 			// The last start's settings come back at every start; each test begins from UTF-8.
@@ -31,29 +32,29 @@ namespace PelneNor.Tests
 			Directory.Delete(folder, true);
 		}
 
-		private T Get<T>(string name) where T : Control
+		protected T Get<T>(string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true)[0];
 		}
 
-		private void Call(string method, params object[] args)
+		protected void Call(string method, params object[] args)
 		{
 			typeof(FormLayer).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 		}
 
-		private string Write(string name, string text)
+		protected string Write(string name, string text)
 		{
 			string path = Path.Combine(folder, name);
 			File.WriteAllText(path, text);
 			return path;
 		}
 
-		private void Drop(string path)
+		protected void Drop(string path)
 		{
 			Call("FormLayer_DragDrop", form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
 		}
 
-		private void MapColumn(int column, string key)
+		protected void MapColumn(int column, string key)
 		{
 			DataGridView grid = Get<DataGridView>("dataGridViewFile");
 			grid.ClearSelection();
@@ -66,21 +67,22 @@ namespace PelneNor.Tests
 			item.PerformClick();
 		}
 
-		private void Check(string name, bool value)
+		protected void Check(string name, bool value)
 		{
 			ButtonBase button = Get<ButtonBase>(name);
 			button.Focus();
 			if (button is RadioButton) ((RadioButton)button).Checked = value; else ((CheckBox)button).Checked = value;
 		}
 
-		/// <summary>Walks the wizard from the data tab to the save and returns the records file.</summary>
-		private string Save(Action defineData)
+		/// <summary>Walks the wizard from the data tab to the save and returns the records file; style runs on the style tab.</summary>
+		protected string Save(Action defineData, Action style = null)
 		{
 			Button next = Get<Button>("buttonNext");
 			next.PerformClick();
 			defineData();
 			next.PerformClick();
 			Get<TextBox>("textBoxLayerTitle").Text = "Layer";
+			if (style != null) style();
 			next.PerformClick();
 			Get<TextBox>("textBoxSaveFolder").Text = folder;
 			Get<TextBox>("textBoxSaveFileName").Text = "out";
@@ -89,11 +91,14 @@ namespace PelneNor.Tests
 			return File.ReadAllText(Path.Combine(folder, "out.xml"));
 		}
 
-		private string Saved(string extension)
+		protected string Saved(string extension)
 		{
 			return File.ReadAllText(Path.Combine(folder, "out" + extension));
 		}
+	}
 
+	public class FormLayerTests : WizardTests
+	{
 		/// <summary>Writes a one-sheet-per-table .xlsx of inline strings.</summary>
 		private string WriteXlsx(string name, params string[][][] sheets)
 		{
