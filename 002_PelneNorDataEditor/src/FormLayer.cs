@@ -2928,6 +2928,13 @@ namespace PelneNor.DataEditor
             errorRecordCount = 0;
             labelErrorValue.Text = "";
             labelErrorValue.Refresh();
+            //時間と場所の範囲
+            fromMin = toMin = ExDateTime.MaxValue;
+            fromMax = toMax = ExDateTime.MinValue;
+            latitudeNorth = -90;
+            latitudeSouth = 90;
+            longitudeEast = -180;
+            longitudeWest = 180;
 
             textBoxSaveStatus.ForeColor = Color.Black;
             textBoxSaveStatus.Text = "";

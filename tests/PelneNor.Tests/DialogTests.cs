@@ -149,9 +149,7 @@ namespace PelneNor.Tests
 		[Fact]
 		public void PreviewWindowFollowsStyleAndKeepsItsPlace()
 		{
-			AppSettings settings = new AppSettings();
-			settings.FormLayerStlePreviewLocation = new Point(0, 0);
-			settings.Save();
+			form.appSettings.FormLayerStlePreviewLocation = new Point(0, 0);
 			Drop(Write("preview.csv", "2000-01-01,a\n"));
 			Button next = Get<Button>("buttonNext");
 			next.PerformClick();
@@ -166,12 +164,10 @@ namespace PelneNor.Tests
 			Assert.Equal(shown.Image.Width, preview.ClientSize.Width);
 			preview.Location = new Point(42, 57);
 			preview.Close();
-			Assert.Equal(new Point(42, 57), new AppSettings().FormLayerStlePreviewLocation);
 			Get<Button>("buttonLayerStylePreview").PerformClick();
-			using (FormLayerStylePreview reopened = Private<FormLayerStylePreview>("previewForm"))
-			{
-				Assert.Equal(new Point(42, 57), reopened.Location);
-			}
+			Assert.Equal(new Point(42, 57), Private<FormLayerStylePreview>("previewForm").Location);
+			form.Close();
+			Assert.Equal(new Point(42, 57), new AppSettings().FormLayerStlePreviewLocation);
 		}
 	}
 }

@@ -272,6 +272,18 @@ namespace PelneNor.Tests
 		}
 
 		[Fact]
+		public void SaveAgainCountsOnlyItsOwnRange()
+		{
+			Drop(Write("range.csv", "a,1500-01-01,10,20\n"));
+			Save(() => { Check("radioButtonTimePoint", true); MapColumn(0, "Value"); MapColumn(1, "Time"); MapColumn(2, "Latitude"); MapColumn(3, "Longitude"); });
+			Write("range.csv", "b,2000-01-01,30,40\n");
+			Get<Button>("buttonSave").PerformClick();
+			string gtm = Saved(".gtm");
+			Assert.Contains("<gt:begin>2000-01-01T00:00:00</gt:begin>", gtm);
+			Assert.Contains("<gt:southBoundLatitude>30</gt:southBoundLatitude>", gtm);
+		}
+
+		[Fact]
 		public void InvalidTimeSettingCountsEveryRowAsError()
 		{
 			Drop(Write("untimed.csv", "a\nb\nc\n"));
