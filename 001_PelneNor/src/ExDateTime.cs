@@ -991,8 +991,12 @@ namespace PelneNor {
 		/// <returns>OADateが表す値と等しい時刻を表す、拡張DateTimeオブジェクト</returns>
 		public static ExDateTime FromOADate(double d) {
 			// OLE day 0 is 1899-12-30 00:00, and the fraction is time of day. For example, 1.5
-			// gives 1899-12-31 12:00.
+			// gives 1899-12-31 12:00. Before day 0 the fraction still counts forward: -1.25 gives
+			// 1899-12-29 06:00.
 			ExDateTime retval=new ExDateTime(1899,12,30,0,0,0,0,DateTimeKind.Unspecified);
+			if(d<0) {
+				d-=(d%1)*2;
+			}
 			retval=retval.AddDays(d);
 			// Results outside the DateTime range are rejected even though ExDateTime itself could
 			// hold them.
@@ -1008,8 +1012,12 @@ namespace PelneNor {
 				throw new ArgumentOutOfRangeException("",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExDateTime_BadOADate"));
 			}
 			// TotalDays from the same 1899-12-30 origin is the inverse of FromOADate. For example,
-			// 1899-12-31 12:00 gives 1.5.
-			return (this-(new ExDateTime(1899,12,30))).TotalDays;
+			// 1899-12-31 12:00 gives 1.5, and 1899-12-29 06:00 gives -1.25.
+			double d=(this-(new ExDateTime(1899,12,30))).TotalDays;
+			if(d<0 && d%1!=0) {
+				d-=(1+d%1)*2;
+			}
+			return d;
 		}
 
 		/// <summary>指定した時刻を拡張DateTimeのインスタンスに変換して返す。</summary>

@@ -251,10 +251,11 @@ namespace PelneNor
 				if(_ticks<0)
 				{
 					// Truncates toward zero, so -1.5 days reports -1 here. The remaining fraction
-					// then appears in the negative Hours and related parts.
-					return (int)Math.Ceiling(_ticks);
+					// then appears in the negative Hours and related parts. TotalDays carries a
+					// fraction that rounds up to a whole day into the day count.
+					return (Int64)Math.Ceiling(TotalDays);
 				}
-				return (int)Math.Floor(_ticks);
+				return (Int64)Math.Floor(TotalDays);
 			}
 		}
 		public Int32 Hours 
@@ -677,52 +678,59 @@ namespace PelneNor
 				}
 			}
 
-			switch (part.Length)
+			// A digit run too long for its type, or a span past the allowed range, returns false.
+			try
 			{
-				case 2:
-					if( split[0] == ':' && split[1] == '\x0' )		// 格式 hh:mm
-					{
-						// The hours and minutes digit runs are passed to int.Parse with no range
-						// check. A run too long for an int throws OverflowException here instead
-						// of returning false.
-						result = new ExTimeSpan( sign * int.Parse( part[0]), sign * int.Parse( part[1]), 0);
-						return true;
-					}
-					break;
-				case 3:
-					if( split[0] == ':' && split[1] == ':' && split[2] == '\x0' )		// hh::mm::ss
-					{
-						result=new ExTimeSpan(sign * int.Parse( part[0]), sign * int.Parse( part[1]), sign * int.Parse( part[2]) );
-						return true;
-					}
-					if( split[0] == '.' && split[1] == ':' && split[2] == '\x0' )		// dd.hh::mm
-					{
-						result = new ExTimeSpan(sign * long.Parse( part[0] ), sign*int.Parse( part[1]), sign*int.Parse( part[2] ), 0);
-						return true;
-					}
-					break;
-				case 4:
-					if( split[0] == '.' && split[1] == ':' && split[2] == ':' && split[3] == '\x0')
-					{
-						result = new ExTimeSpan(sign * long.Parse( part[0]), sign*int.Parse( part[1]), sign*int.Parse( part[2] ), sign*int.Parse( part[3]) );
-						return true;
-					}
-					if( split[0] == ':' && split[1] == ':' && split[2] == '.' && split[3] == '\x0')
-					{
-						// Pads the fraction on the right and keeps three digits, so ".5" means 500
-						// ms and ".12345" means 123 ms. The extra digits are dropped, not rounded.
-						result = new ExTimeSpan(0,sign * int.Parse( part[0]), sign*int.Parse( part[1] ), sign*int.Parse( part[2]), sign*int.Parse( (part[3] + "000").Substring(0,3)) );
-						return true;
-					}
-					break;
-				case 5:
-					if(part.Length == 5 && split[0] == '.' && split[1] == ':' && split[2] == ':' && split[3] == '.' && split[4]=='\x0')
-					{
-						result = new ExTimeSpan(sign*long.Parse( part[0]), sign*int.Parse( part[1]), sign*int.Parse( part[2] ), sign*int.Parse( part[3]), sign*int.Parse( (part[4] + "000").Substring(0, 3) ) );
-						return true;
-					}
-					break;
+				switch (part.Length)
+				{
+					case 2:
+						if( split[0] == ':' && split[1] == '\x0' )		// 格式 hh:mm
+						{
+							result = new ExTimeSpan( sign * int.Parse( part[0]), sign * int.Parse( part[1]), 0);
+							return true;
+						}
+						break;
+					case 3:
+						if( split[0] == ':' && split[1] == ':' && split[2] == '\x0' )		// hh::mm::ss
+						{
+							result=new ExTimeSpan(sign * int.Parse( part[0]), sign * int.Parse( part[1]), sign * int.Parse( part[2]) );
+							return true;
+						}
+						if( split[0] == '.' && split[1] == ':' && split[2] == '\x0' )		// dd.hh::mm
+						{
+							result = new ExTimeSpan(sign * long.Parse( part[0] ), sign*int.Parse( part[1]), sign*int.Parse( part[2] ), 0);
+							return true;
+						}
+						break;
+					case 4:
+						if( split[0] == '.' && split[1] == ':' && split[2] == ':' && split[3] == '\x0')
+						{
+							result = new ExTimeSpan(sign * long.Parse( part[0]), sign*int.Parse( part[1]), sign*int.Parse( part[2] ), sign*int.Parse( part[3]) );
+							return true;
+						}
+						if( split[0] == ':' && split[1] == ':' && split[2] == '.' && split[3] == '\x0')
+						{
+							// Pads the fraction on the right and keeps three digits, so ".5" means 500
+							// ms and ".12345" means 123 ms. The extra digits are dropped, not rounded.
+							result = new ExTimeSpan(0,sign * int.Parse( part[0]), sign*int.Parse( part[1] ), sign*int.Parse( part[2]), sign*int.Parse( (part[3] + "000").Substring(0,3)) );
+							return true;
+						}
+						break;
+					case 5:
+						if(part.Length == 5 && split[0] == '.' && split[1] == ':' && split[2] == ':' && split[3] == '.' && split[4]=='\x0')
+						{
+							result = new ExTimeSpan(sign*long.Parse( part[0]), sign*int.Parse( part[1]), sign*int.Parse( part[2] ), sign*int.Parse( part[3]), sign*int.Parse( (part[4] + "000").Substring(0, 3) ) );
+							return true;
+						}
+						break;
 
+				}
+			}
+			catch(OverflowException)
+			{
+			}
+			catch(ArgumentOutOfRangeException)
+			{
 			}
 			result=new ExTimeSpan(0.0);
 			return false;

@@ -551,8 +551,11 @@ namespace PelneNor
 		/// <returns>小于零表示此实例小于 obj；零表示此实例等于 obj；大于零表示此实例大于 obj。</returns>
 		public int CompareTo(JulianDate obj)
 		{
-			// If either value is NaN, every comparison is false, so NaN compares as greater than
-			// any other value, including another NaN.
+			// As with double, NaN equals NaN and is less than any other value.
+			if(Double.IsNaN(julianDateValue))
+			{
+				return Double.IsNaN(obj.julianDateValue) ? 0 : -1;
+			}
 			if(julianDateValue == obj.julianDateValue)
 			{
 				return 0;

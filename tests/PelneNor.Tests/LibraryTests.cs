@@ -60,6 +60,17 @@ namespace PelneNor.Tests
 		}
 
 		[Fact]
+		public void ExDateTimeFieldsStayWithinTheDay()
+		{
+			// Before JD 0 the weekday still repeats every seven days.
+			Assert.Equal(new ExDateTime(3.5).DayOfWeek, new ExDateTime(-3.5).DayOfWeek);
+			// Less than half a millisecond before midnight stays on its own day.
+			ExDateTime late = new ExDateTime(2451545.5 - 0.3 / 86400000);
+			Assert.Equal(23, late.Hour);
+			Assert.Equal("2000-01-01T23:59:59", late.ToString("s"));
+		}
+
+		[Fact]
 		public void ExDateTimeAddsDaysAcrossMonthAndYearEnds()
 		{
 			Assert.Equal("2000-01-01T18:00:00", D("1999-12-31T18:00:00").AddDays(1).ToString("s"));
@@ -75,6 +86,12 @@ namespace PelneNor.Tests
 		public void ExDateTimeAddsMonths(string start, int months, string expected)
 		{
 			Assert.Equal(expected, D(start).AddMonths(months).ToString("s"));
+		}
+
+		[Fact]
+		public void JGCalendarParsesACenturyBesideTheYear()
+		{
+			Assert.Equal("1999-12-31T00:00:00", new JGCalendar().ParseExact("1999-12-31 20", "YYYY-MM-dd cc").ToString("s"));
 		}
 
 		[Fact]
@@ -118,6 +135,8 @@ namespace PelneNor.Tests
 			Assert.Equal("1.02:03:04", (b - a).ToString());
 			Assert.Equal("-1.02:03:04", (a - b).ToString());
 			Assert.Equal("2000-02-28T10:00:00", (a - ExTimeSpan.Parse("12:00")).ToString("s"));
+			// A fraction that rounds up to a whole day counts as a day.
+			Assert.Equal("1.00:00:00", new ExTimeSpan(1 - 1e-10).ToString());
 		}
 
 		[Fact]
@@ -137,6 +156,11 @@ namespace PelneNor.Tests
 			Assert.Equal("昭和 64/01/07", new ExDateTime(1989, 1, 7).ToString("gg y/MM/dd", ja, new DateTimeCalendar()));
 			Assert.Equal("1989-01-08T00:00:00",
 				ExDateTime.ParseExact("平成 1/01/08", "gg y/MM/dd", ja, new DateTimeCalendar()).ToString("s"));
+			// A parse that throws leaves the calendar unusable outside a parse, as before it.
+			DateTimeCalendar calendar = new DateTimeCalendar();
+			ExDateTime result;
+			Assert.Throws<ArgumentException>(() => calendar.TryParseExact("2000", "*yyyy", ja, DateTimeStyles.None, out result));
+			Assert.Throws<InvalidOperationException>(() => calendar.GetYear(new ExDateTime(2000, 1, 1)));
 		}
 
 		[Fact]
@@ -153,6 +177,9 @@ namespace PelneNor.Tests
 				Assert.Throws<FormatException>(() => ExTimeSpan.Parse("1:2:3:4:5:6")).Message);
 			ExTimeSpan t;
 			Assert.False(ExTimeSpan.TryParse("1:2:3:4:5:6", out t));
+			// Too many digits for an int, and more days than a span holds.
+			Assert.False(ExTimeSpan.TryParse("99999999999:00", out t));
+			Assert.False(ExTimeSpan.TryParse("2000000000000000.00:00", out t));
 
 			Assert.Equal(Resx("FromatException_JulianDate_BatString"),
 				Assert.Throws<FormatException>(() => JulianDate.Parse("JD x")).Message);

@@ -555,17 +555,22 @@ namespace PelneNor.Globalization
 		/// <summary>
 		/// Order matters here. The calendar is published before the inner parse, so GetYear,
 		/// GetMonth, GetDayOfMonth and the min/max properties work during it, and it is cleared
-		/// afterwards so direct calls fail again. The provider must supply a DateTimeFormatInfo,
-		/// because its Calendar is read straight away.
+		/// afterwards, even when the inner parse throws, so direct calls fail again. The provider
+		/// must supply a DateTimeFormatInfo, because its Calendar is read straight away.
 		/// </summary>
 		public override bool TryParseExact(string s, string format, IFormatProvider provider, System.Globalization.DateTimeStyles styles, out ExDateTime result)
 		{
 			System.Globalization.DateTimeFormatInfo dtf = (System.Globalization.DateTimeFormatInfo)provider.GetFormat(typeof(System.Globalization.DateTimeFormatInfo));
 			originalCalendar = dtf.Calendar;
-			// Wraps the provider so the parse hooks can reach its original DateTimeFormatInfo.
-			bool b = TryParseExact(s, format, new DateTimeCalendarExDateTimeFormatInfo(provider), styles, out result);
-			originalCalendar = null;
-			return b;
+			try
+			{
+				// Wraps the provider so the parse hooks can reach its original DateTimeFormatInfo.
+				return TryParseExact(s, format, new DateTimeCalendarExDateTimeFormatInfo(provider), styles, out result);
+			}
+			finally
+			{
+				originalCalendar = null;
+			}
 		}
 		/// <summary>
 		/// Without a provider there is no calendar or culture to parse against, so this overload
@@ -810,7 +815,7 @@ namespace PelneNor.Globalization
 					return year.ToString("000");
 		
 				// Only the last two digits are kept. For example, 2023 gives "23", and 2005 with
-				// "%y" gives "5".
+				// "%y" or "y" gives "5".
 				case "yy":
 					return (year % 100).ToString("00");
 		
@@ -818,8 +823,7 @@ namespace PelneNor.Globalization
 					return (year % 100).ToString("0");
 		
 				case "y":
-					// "y" prints the whole year unpadded, unlike "yy".
-					return year.ToString("0");
+					return (year % 100).ToString("0");
 		
 				default:
 					return "";

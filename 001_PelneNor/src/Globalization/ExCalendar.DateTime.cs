@@ -1277,7 +1277,7 @@ namespace PelneNor.Globalization
                 return false;
             // Leading spaces in s are consumed by matching leading spaces or "?" in the format one
             // at a time.
-            while(index < format.Length && s[0] == ' ')
+            while(index < format.Length && s.Length > 0 && s[0] == ' ')
             {
                 if(s.Length < 1)
                     return false;

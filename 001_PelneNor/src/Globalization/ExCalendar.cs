@@ -122,7 +122,8 @@ namespace PelneNor.Globalization
         /// <summary>
         /// Time of day in milliseconds, rounded to the value's accuracy level. The +0.5 moves the
         /// day boundary, since whole ticks fall at noon: tick N.5 is midnight. Example: ticks 10.75
-        /// gives (11.25 % 1) = 0.25 day = 21,600,000 ms = 06:00.
+        /// gives (11.25 % 1) = 0.25 day = 21,600,000 ms = 06:00. A time that would round up to the
+        /// next midnight is kept at the last unit of its own day, so the hour stays below 24.
         /// </summary>
         internal double RoundedMilliseconds(ExDateTime time)
         {
@@ -136,13 +137,13 @@ namespace PelneNor.Globalization
             switch(time.Accuracy)
             {
                 case ExDateTime.AccuracyLevels.Millisecond:
-                    return Math.Round(result);
+                    return Math.Min(Math.Round(result), MillisecondsPerTick - 1);
                 case ExDateTime.AccuracyLevels.Second:
-                    return Math.Round(result / 1000) * 1000;
+                    return Math.Min(Math.Round(result / 1000) * 1000, MillisecondsPerTick - 1000);
                 case ExDateTime.AccuracyLevels.Minute:
-                    return Math.Round(result / 60000) * 60000;
+                    return Math.Min(Math.Round(result / 60000) * 60000, MillisecondsPerTick - 60000);
                 case ExDateTime.AccuracyLevels.Hour:
-                    return Math.Round(result / (1000 * 60 * 60)) * (1000 * 60 * 60);
+                    return Math.Min(Math.Round(result / (1000 * 60 * 60)) * (1000 * 60 * 60), MillisecondsPerTick - (1000 * 60 * 60));
                 default:
                     return 0;
             }
@@ -182,9 +183,10 @@ namespace PelneNor.Globalization
         {
             if(!IsInExCalendar(time))
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
-            // Day of week from the midnight tick count: (ticks + 2) % 7 with Sunday = 0. The
-            // result is corrected into 0 to 6 for negative ticks.
-            int i = (int)((GetDate(time).Ticks + 2) % 7);
+            // Day of week from the midnight tick count: (ticks + 2) % 7 with Sunday = 0. Floor,
+            // not truncation, drops the half day, and the result is corrected into 0 to 6 for
+            // negative ticks.
+            int i = (int)Math.Floor((GetDate(time).Ticks + 2) % 7);
             if(i < 0)
                 i += 7;
             return (DayOfWeek)i;

@@ -1139,9 +1139,9 @@ namespace PelneNor.Globalization
                 case "YYY":
                 case "YY":
                 case "Y":
-                    // A year must start with a digit; a sign is not accepted, and a nonpositive
-                    // year is refused later on.
-                    if (!char.IsDigit(text[length]))
+                    // A year must start with a digit and have at least as many characters as the
+                    // specifier; a sign is not accepted, and a nonpositive year is refused later on.
+                    if (text.Length < specifier.Length || !char.IsDigit(text[length]))
                     {
                         return null;
                     }
@@ -1196,9 +1196,9 @@ namespace PelneNor.Globalization
                 case "cc":
 
                     // "c" accepts a leading sign so it can read centuries before 1 AD. The value
-                    // parsed goes to century, which is discarded; the Year parse only checks the
-                    // text.
-                    if (text[0] == '-' || text[0] == '+')
+                    // parsed goes to century, which is discarded, so the year read by a year
+                    // specifier is kept.
+                    if (text.Length > 0 && (text[0] == '-' || text[0] == '+'))
                     {
 
                         s = text[0].ToString();
@@ -1206,8 +1206,9 @@ namespace PelneNor.Globalization
 
                     }
 
+                    if (text.Length < length + specifier.Length) return null;
                     s += text.Substring(length, specifier.Length);
-                    if (!long.TryParse(s, out date.Year)) return null;
+                    if (!int.TryParse(s, out century)) return null;
                     length += specifier.Length;
 
                     for (; length < text.Length; length++)
@@ -1226,11 +1227,11 @@ namespace PelneNor.Globalization
                 case "C":
                 case "CC":
 
-                    if (char.IsDigit(text[length]))
+                    if (text.Length >= specifier.Length && char.IsDigit(text[length]))
                     {
 
                         s += text.Substring(length, specifier.Length);
-                        if (!long.TryParse(s, out date.Year)) return null;
+                        if (!int.TryParse(s, out century)) return null;
                         length += specifier.Length;
 
                         for (; length < text.Length; length++)
