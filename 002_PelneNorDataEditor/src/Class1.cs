@@ -593,7 +593,7 @@ namespace PelneNor.DataEditor
 				_t = (1 - Math.Pow(1 - Math.Pow(_e, 2), 0.5)) / (1 + Math.Pow(1 - Math.Pow(_e, 2), 0.5));	//テイラー展開による定数
 				_n = (3 * _t / 2 - 27 * Math.Pow(_t, 3) / 32);										//テイラー近似の係数
 				_d = 21 * Math.Pow(_t, 2) / 16 - 55 * Math.Pow(_t, 4) / 32;
-				_m = 141 * Math.Pow(_t, 3) / 96;
+				_m = 151 * Math.Pow(_t, 3) / 96;
 				_ftmp = 1097 * Math.Pow(_t, 4) / 512;
 				_latrad = _mu + _n * Math.Sin(2 * _mu) + _d * Math.Sin(4 * _mu) + _m * Math.Sin(6 * _mu)
 					+ _ftmp * Math.Sin(8 * _mu);
@@ -746,10 +746,10 @@ namespace PelneNor.DataEditor
 
 			#region 変換キーワード生成
 			_t = 6378137 * (1 - _up + 5.0 / 4 * Math.Pow(_up, 2) * (1 - _up) + 81.0 / 64 * Math.Pow(_up, 4) * (1 - _up));
-			_t1 = 6378137 * 3 * _up / 2 * (1 - _up - 7.0 / 8 * Math.Pow(_up, 2) * (1 - _up) + 55.0 / 64 * Math.Pow(_up, 4));
+			_t1 = 6378137 * 3 * _up / 2 * (1 - _up + 7.0 / 8 * Math.Pow(_up, 2) * (1 - _up) + 55.0 / 64 * Math.Pow(_up, 4));
 			_t2 = 6378137 * 15 * Math.Pow(_up, 2) / 16 * (1 - _up + 3.0 / 4 * Math.Pow(_up, 2) * (1 - _up));
 			_t3 = 6378137 * 35 * Math.Pow(_up, 3) / 48 * (1 - _up + 11.0 / 16 * Math.Pow(_up, 2));
-			_lon = (_t * _latrad - _t1 * Math.Sin(2 * _latrad) + _t2 * Math.Sin(4 * _latrad) - _t3 * Math.Sin(8 * _latrad));
+			_lon = (_t * _latrad - _t1 * Math.Sin(2 * _latrad) + _t2 * Math.Sin(4 * _latrad) - _t3 * Math.Sin(6 * _latrad));
 			_xkeisu = 0.9996 * Math.Pow(_zkeisu, 2) * _n * Math.Sin(_latrad) * Math.Cos(_latrad) / 2 * 1e8;
 			_ykeisu = 0.9996 * Math.Pow(_zkeisu, 4) * _n * Math.Sin(_latrad)
 				* Math.Pow(Math.Cos(_latrad), 3) / 24

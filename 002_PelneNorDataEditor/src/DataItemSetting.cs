@@ -481,7 +481,7 @@ namespace PelneNor.DataEditor
 
 			defaultItemSettings.Add(new DataItemSetting("ResolutionMin", resources.GetString("Label_ResolutionMin"), "optional", Constants.ColorResolution));
 			defaultItemSettings.Add(new DataItemSetting("ResolutionMax", resources.GetString("Label_ResolutionMax"), "optional", Constants.ColorResolution));
-			defaultItemSettings.Add(new DataItemSetting("Detail", resources.GetString("Label_Detail"), "optional", Constants.ColorResolution));
+			defaultItemSettings.Add(new DataItemSetting("Detail", resources.GetString("Label_Detail"), "optional", Constants.ColorDetail));
 		}
 		#endregion
 
@@ -496,9 +496,11 @@ namespace PelneNor.DataEditor
 		{
 			if (defaultItemSettings[key] != null)
 			{
-				// The stored item is the same object as the template in defaultItemSettings, not a
-				// copy of it.
-				return Add(key, defaultItemSettings[key]);
+				// The stored item is a copy of the template in defaultItemSettings, so edits to it
+				// leave the template as it was.
+				DataItemSetting setting = new DataItemSetting();
+				defaultItemSettings[key].CopyTo(setting);
+				return Add(key, setting);
 			}
 			else
 			{

@@ -43,19 +43,33 @@ namespace PelneNor.DataEditor
 		/// <returns>生成したインスタンス</returns>
 		public static ExcelDataStreamReader Create(string filename, int worksheetIndex)
 		{
-			// worksheetIndex is 1-based, as Excel's Sheets collection expects.
+			// worksheetIndex is 1-based, as Excel's Worksheets collection expects, and counts
+			// worksheets only, as GetWorksheetNames lists them.
 			ExcelDataStreamReader r = new ExcelDataStreamReader();
 			r.application = new ApplicationClass();
-			r.workbook = r.application.Workbooks.Open(filename,
-				Missing.Value, Missing.Value, Missing.Value, Missing.Value,
-				Missing.Value, Missing.Value, Missing.Value, Missing.Value,
-				Missing.Value, Missing.Value, Missing.Value, Missing.Value,
-				Missing.Value, Missing.Value);
-			r.worksheet = (Worksheet)r.workbook.Sheets[worksheetIndex];
-			// Rows and columns are 1-based. The last cell of the used range sets how far
-			// ReadRecord and EOF go.
-			r.lastColum = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Column;
-			r.lastRow = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Row;
+			try
+			{
+				r.workbook = r.application.Workbooks.Open(filename,
+					Missing.Value, Missing.Value, Missing.Value, Missing.Value,
+					Missing.Value, Missing.Value, Missing.Value, Missing.Value,
+					Missing.Value, Missing.Value, Missing.Value, Missing.Value,
+					Missing.Value, Missing.Value);
+				r.worksheet = (Worksheet)r.workbook.Worksheets[worksheetIndex];
+				// Rows and columns are 1-based. The last cell of the used range sets how far
+				// ReadRecord and EOF go.
+				r.lastColum = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Column;
+				r.lastRow = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Row;
+			}
+			catch
+			{
+				// Excel is closed again when the workbook or the sheet cannot be had.
+				if (r.workbook != null)
+				{
+					r.workbook.Close(Missing.Value, Missing.Value, Missing.Value);
+				}
+				r.application.Quit();
+				throw;
+			}
 			return r;
 		}
 
@@ -70,33 +84,45 @@ namespace PelneNor.DataEditor
 		{
 			ExcelDataStreamReader r = new ExcelDataStreamReader();
 			r.application = new ApplicationClass();
-			r.workbook = r.application.Workbooks.Open(filename,
-				Missing.Value, Missing.Value, Missing.Value, Missing.Value,
-				Missing.Value, Missing.Value, Missing.Value, Missing.Value,
-				Missing.Value, Missing.Value, Missing.Value, Missing.Value,
-				Missing.Value, Missing.Value);
-			// A sheet index of 0 means no sheet had a matching name, because real indices start at
-			// 1.
-			int index = 0;
-			for (int i = 0; i < r.workbook.Sheets.Count; i++)
+			try
 			{
-				if (((Worksheet)r.workbook.Worksheets[i + 1]).Name == worksheetName)
+				r.workbook = r.application.Workbooks.Open(filename,
+					Missing.Value, Missing.Value, Missing.Value, Missing.Value,
+					Missing.Value, Missing.Value, Missing.Value, Missing.Value,
+					Missing.Value, Missing.Value, Missing.Value, Missing.Value,
+					Missing.Value, Missing.Value);
+				// A sheet index of 0 means no sheet had a matching name, because real indices start
+				// at 1.
+				int index = 0;
+				for (int i = 0; i < r.workbook.Worksheets.Count; i++)
 				{
-					index = i + 1;
-					break;
+					if (((Worksheet)r.workbook.Worksheets[i + 1]).Name == worksheetName)
+					{
+						index = i + 1;
+						break;
+					}
 				}
+				if (index == 0)
+				{
+					// Thrown when no worksheet name matches exactly; the workbook is closed and
+					// Excel quit below.
+					throw new ArgumentException();
+				}
+				r.worksheet = (Worksheet)r.workbook.Worksheets[index];
+				// These bounds are fixed when the reader is created, so later edits to the sheet do
+				// not move them.
+				r.lastColum = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Column;
+				r.lastRow = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Row;
 			}
-			if (index == 0)
+			catch
 			{
-				// Thrown after the workbook has been opened, when no worksheet name matches
-				// exactly.
-				throw new ArgumentException();
+				if (r.workbook != null)
+				{
+					r.workbook.Close(Missing.Value, Missing.Value, Missing.Value);
+				}
+				r.application.Quit();
+				throw;
 			}
-			r.worksheet = (Worksheet)r.workbook.Sheets[index];
-			// These bounds are fixed when the reader is created, so later edits to the sheet do
-			// not move them.
-			r.lastColum = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Column;
-			r.lastRow = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Row;
 			return r;
 		}
 

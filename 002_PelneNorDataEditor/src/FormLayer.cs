@@ -2260,6 +2260,7 @@ namespace PelneNor.DataEditor
             Font previewTitleFont = new Font(Control.DefaultFont.FontFamily, 12, FontStyle.Regular, GraphicsUnit.Pixel);
             Point titleLocation = new Point(backgroundLocation.X + offsetTitleX, backgroundLocation.Y + offsetTitleY);
             g.DrawString(layer.Title, previewTitleFont, new SolidBrush(Color.Black), titleLocation);
+            previewTitleFont.Dispose();
 
             //レイヤーのタイプ応じて個別の描画処理
             switch (layer.LayerType)
@@ -2297,12 +2298,17 @@ namespace PelneNor.DataEditor
                     break;
             }
 
+            g.Dispose();
+
+            // The bitmap replaced here is shown nowhere else once both windows hold the new one.
+            Image oldBuffer = pictureBoxPreview.Image;
             pictureBoxPreview.Image = buffer;
             // The separate preview window gets the same bitmap whenever it is open.
             if (previewForm != null && !previewForm.IsDisposed)
             {
                 previewForm.UpdateStylePreview(buffer);
             }
+            if (oldBuffer != null) { oldBuffer.Dispose(); }
         }
 
         /// <summary>
@@ -3397,13 +3403,6 @@ namespace PelneNor.DataEditor
                     PelneNorDataRecord record = new PelneNorDataRecord();
                     initEvemtItems(currentDataset, record);
 
-                    if (layer.LayerType == ((int)LayerTypeEnum.ChronologicalTable) || layer.LayerType == ((int)LayerTypeEnum.LineChart) || layer.LayerType == ((int)LayerTypeEnum.PlotChart) || layer.LayerType == ((int)LayerTypeEnum.BarChart) || layer.LayerType == ((int)LayerTypeEnum.SimulationEventLayer))
-                    {
-                        if (layer.IsDatasetsColumn)
-                        {
-                            totalRecordCount *= layer.Datasets.Length;
-                        }
-                    }
                     // Each dataset rereads the whole file from the first unskipped row. This is
                     // why the reader is rewound for every dataset.
                     reader.MoveToFirst((int)numericUpDownSkipRows.Value);
@@ -3477,6 +3476,17 @@ namespace PelneNor.DataEditor
                             record.ResolutionMax = double.NaN;
                         }
 
+                        //代表値を保存
+                        if (!this.setEventItems(record, currentDataset, reader))
+                        {
+                            errorRecordCount++;
+                            if (errorLog != null)
+                            {
+                                errorLog.WriteLine("Dataset \"" + currentDataset.Name + "\" Line " + readLineCount.ToString("#,#0") + " - Invalid Value Data");
+                            }
+                            continue;
+                        }
+
                         //場所情報を保存
                         if (isValidLocationSetting)
                         {
@@ -3492,9 +3502,6 @@ namespace PelneNor.DataEditor
                                 }
                             }
                         }
-
-                        //代表値を保存
-                        this.setEventItems(record, currentDataset, reader);
 
                         outputRecordCount++;
 
@@ -3657,7 +3664,18 @@ namespace PelneNor.DataEditor
             textBoxSaveStatus.Refresh();
 
             //入出力ファイルから読み込む
-            outputDataFile(this.currentDataset, reader, writer, errorLog);
+            try
+            {
+                outputDataFile(this.currentDataset, reader, writer, errorLog);
+            }
+            catch
+            {
+                reader.Close();
+                writer.Close();
+                gtmWriter.Close();
+                if (errorLog != null) { errorLog.Close(); }
+                throw;
+            }
 
             // 入出力ファイルを閉じる
             reader.Close();

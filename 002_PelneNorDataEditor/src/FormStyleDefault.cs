@@ -32,7 +32,7 @@ namespace PelneNor.DataEditor
 
         /// <summary>
         /// The setting is edited in place and this form keeps no copy to restore on Cancel. Every
-        /// handler calls into form, so form must be set before any control event fires.
+        /// handler updates form's preview, when there is a form.
         /// </summary>
         public FormStyleDefault(LayerStyleSetting setting, FormLayer form)
         {
@@ -51,6 +51,7 @@ namespace PelneNor.DataEditor
             {
                 comboBoxFont.Items.Add(fonts.Families[i].Name);
             }
+            fonts.Dispose();
             // This runs after the list is filled so the current family can be matched against it.
             updateControls();
         }
@@ -102,7 +103,7 @@ namespace PelneNor.DataEditor
             this.numericUpDownFontSize.Value = (decimal)currentSetting.Font.Size;
             this.buttonFontColor.BackColor = currentSetting.FontColor;
 
-            this.textBoxSampleText.Text = previewForm.StylePreviewSampleText;
+            this.textBoxSampleText.Text = previewForm?.StylePreviewSampleText;
         }
 
         private void buttonFillColor_Click(object sender, EventArgs e)
@@ -114,7 +115,7 @@ namespace PelneNor.DataEditor
             buttonFillColor.BackColor = colorDialogLayerSetting.Color;
             currentSetting.FillColor = colorDialogLayerSetting.Color;
 
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void buttonEdgeColor_Click(object sender, EventArgs e)
@@ -124,7 +125,7 @@ namespace PelneNor.DataEditor
             buttonEdgeColor.BackColor = colorDialogLayerSetting.Color;
             currentSetting.EdgeColor = colorDialogLayerSetting.Color;
 
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void checkBoxFillColorTransparent_CheckedChanged(object sender, EventArgs e)
@@ -133,7 +134,7 @@ namespace PelneNor.DataEditor
             buttonFillColor.Enabled = !checkBoxFillColorTransparent.Checked;
             currentSetting.IsFillColorTransparent = checkBoxFillColorTransparent.Checked;
 
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void checkBoxEdgeColorTransparent_CheckedChanged(object sender, EventArgs e)
@@ -141,19 +142,28 @@ namespace PelneNor.DataEditor
             buttonEdgeColor.Enabled = !checkBoxEdgeColorTransparent.Checked;
             currentSetting.IsEdgeColorTransparent = checkBoxEdgeColorTransparent.Checked;
 
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void comboBoxFont_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Sizes are in pixels, so the range of 6 to 18 means pixels, not points.
-            this.currentSetting.Font = new Font(
-                comboBoxFont.Text,
-                currentSetting.Font.Size,
-                currentSetting.Font.Style,
-                GraphicsUnit.Pixel);
+            // Sizes are in pixels, so the range of 6 to 18 means pixels, not points. A family
+            // that lacks the current style keeps the font, and the controls show it again.
+            try
+            {
+                this.currentSetting.Font = new Font(
+                    comboBoxFont.Text,
+                    currentSetting.Font.Size,
+                    currentSetting.Font.Style,
+                    GraphicsUnit.Pixel);
+            }
+            catch (ArgumentException)
+            {
+                updateControls();
+                return;
+            }
 
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void numericUpDownFontSize_ValueChanged(object sender, EventArgs e)
@@ -164,7 +174,7 @@ namespace PelneNor.DataEditor
                 currentSetting.Font.Style,
                 GraphicsUnit.Pixel);
 
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void comboBoxFontStyle_SelectedIndexChanged(object sender, EventArgs e)
@@ -188,13 +198,21 @@ namespace PelneNor.DataEditor
                     break;
             }
 
-            currentSetting.Font = new Font(
-                currentSetting.Font.FontFamily,
-                currentSetting.Font.Size,
-                fontStyle,
-                GraphicsUnit.Pixel);
+            try
+            {
+                currentSetting.Font = new Font(
+                    currentSetting.Font.FontFamily,
+                    currentSetting.Font.Size,
+                    fontStyle,
+                    GraphicsUnit.Pixel);
+            }
+            catch (ArgumentException)
+            {
+                updateControls();
+                return;
+            }
 
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void buttonFontColor_Click(object sender, EventArgs e)
@@ -204,13 +222,13 @@ namespace PelneNor.DataEditor
             this.buttonFontColor.BackColor = this.colorDialogLayerSetting.Color;
             currentSetting.FontColor = this.colorDialogLayerSetting.Color;
 
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void textBoxSampleText_TextChanged(object sender, EventArgs e)
         {
-            previewForm.StylePreviewSampleText = textBoxSampleText.Text;
-            previewForm.UpdateStylePreview();
+            if (previewForm != null) previewForm.StylePreviewSampleText = textBoxSampleText.Text;
+            previewForm?.UpdateStylePreview();
         }
     }
 }

@@ -63,8 +63,8 @@ namespace PelneNor.DataEditor
 		private void FormChartStyle_Load(object sender, EventArgs e)
 		{
 			// Setting control values fires their change handlers, which write the same values back
-			// and call UpdateStylePreview, so previewForm must not be null. SymbolType must be 0
-			// to 2, SymbolSize 1 to 10 and LineWidht 1 to 5, or the controls throw
+			// and call UpdateStylePreview when there is a preview form. SymbolType must be 0 to 2,
+			// SymbolSize 1 to 10 and LineWidht 1 to 5, or the controls throw
 			// ArgumentOutOfRangeException.
 			updateControls();
 		}
@@ -123,7 +123,7 @@ namespace PelneNor.DataEditor
 				System.Decimal.ToInt32(numericUpDownSymbleSize.Value);
 			// Every change goes straight into the caller's setting object. The Cancel button only
 			// sets DialogResult, so nothing here restores the earlier values.
-			previewForm.UpdateStylePreview();
+			previewForm?.UpdateStylePreview();
 		}
 
 		/// <summary>
@@ -137,7 +137,7 @@ namespace PelneNor.DataEditor
 			// The index is stored as is, so the item order must match SymbleCircle 0,
 			// SymbleRectangle 1 and SymbleTriangle 2.
 			currentSetting.SymbolType = comboBoxSymbolShape.SelectedIndex;
-			previewForm.UpdateStylePreview();
+			previewForm?.UpdateStylePreview();
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace PelneNor.DataEditor
 			buttonFillColor.BackColor = colorDialogLayerSetting.Color;
 			# endregion
 			currentSetting.FillColor = colorDialogLayerSetting.Color;
-			previewForm.UpdateStylePreview();
+			previewForm?.UpdateStylePreview();
 		}
 
 		/// <summary>
@@ -174,7 +174,7 @@ namespace PelneNor.DataEditor
 			buttonEdgeColor.BackColor = colorDialogLayerSetting.Color;
 			# endregion
 			currentSetting.EdgeColor = colorDialogLayerSetting.Color;
-			previewForm.UpdateStylePreview();
+			previewForm?.UpdateStylePreview();
 		}
 
 		/// <summary>
@@ -191,7 +191,7 @@ namespace PelneNor.DataEditor
 			buttonFillColor.Enabled = !checkBoxFillColorTransparent.Checked;
 			currentSetting.IsFillColorTransparent =
 				checkBoxFillColorTransparent.Checked;
-			previewForm.UpdateStylePreview();
+			previewForm?.UpdateStylePreview();
 		}
 
 		/// <summary>
@@ -206,7 +206,7 @@ namespace PelneNor.DataEditor
 			buttonEdgeColor.Enabled = !checkBoxEdgeColorTransparent.Checked;
 			currentSetting.IsEdgeColorTransparent =
 				checkBoxEdgeColorTransparent.Checked;
-			previewForm.UpdateStylePreview();
+			previewForm?.UpdateStylePreview();
 		}
 
 		/// <summary>
@@ -217,7 +217,7 @@ namespace PelneNor.DataEditor
 			EventArgs e)
 		{
 			currentSetting.LineWidht = System.Decimal.ToInt32(numericUpDownLineWidth.Value);
-			previewForm.UpdateStylePreview();
+			previewForm?.UpdateStylePreview();
 		}
 
 		/// <summary>
@@ -235,7 +235,7 @@ namespace PelneNor.DataEditor
 			buttonLineColor.BackColor = colorDialogLayerSetting.Color;
 			# endregion
 			currentSetting.LineColor = colorDialogLayerSetting.Color;
-			previewForm.UpdateStylePreview();
+			previewForm?.UpdateStylePreview();
 		}
 	}
 }

@@ -140,8 +140,8 @@ namespace PelneNor.DataEditor
 		}
 
     /// <summary>
-    /// Parameterless constructor passes a null preview form, so any handler that calls
-    /// UpdateStylePreview will throw unless a FormLayer is supplied.
+    /// Parameterless constructor passes a null preview form; the handlers then update no
+    /// preview.
     /// </summary>
     public FormStyleMask()
       : this(new LayerStyleSetting(), null) {
@@ -189,7 +189,7 @@ namespace PelneNor.DataEditor
       buttonFillColor.BackColor = colorDialogLayerSetting.Color;
       currentSetting.FillColor = colorDialogLayerSetting.Color;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // change edge color
@@ -200,7 +200,7 @@ namespace PelneNor.DataEditor
       buttonEdgeColor.BackColor = colorDialogLayerSetting.Color;
       currentSetting.EdgeColor = colorDialogLayerSetting.Color;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // fill color transparent
@@ -210,7 +210,7 @@ namespace PelneNor.DataEditor
       buttonFillColor.Enabled = !checkBoxFillColorTransparent.Checked;
       currentSetting.IsFillColorTransparent = checkBoxFillColorTransparent.Checked;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // edge color transparent
@@ -218,7 +218,7 @@ namespace PelneNor.DataEditor
       buttonEdgeColor.Enabled = !checkBoxEdgeColorTransparent.Checked;
       currentSetting.IsEdgeColorTransparent = checkBoxEdgeColorTransparent.Checked;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
     #endregion
   }

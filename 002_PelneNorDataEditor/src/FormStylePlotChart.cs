@@ -83,13 +83,13 @@ namespace PelneNor.DataEditor
         {
             // The control's range of 1 to 10 keeps this conversion within int.
             currentSetting.SymbolSize = decimal.ToInt32(numericUpDownSymbleSize.Value);
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void comboBoxSymbolShape_SelectedIndexChanged(object sender, EventArgs e)
         {
             currentSetting.SymbolType = comboBoxSymbolShape.SelectedIndex;
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void buttonFillColor_Click(object sender, EventArgs e)
@@ -98,7 +98,7 @@ namespace PelneNor.DataEditor
             colorDialogLayerSetting.ShowDialog(this);
             buttonFillColor.BackColor = colorDialogLayerSetting.Color;
             currentSetting.FillColor = colorDialogLayerSetting.Color;
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         private void buttonEdgeColor_Click(object sender, EventArgs e)
@@ -107,7 +107,7 @@ namespace PelneNor.DataEditor
             colorDialogLayerSetting.ShowDialog(this);
             buttonEdgeColor.BackColor = colorDialogLayerSetting.Color;
             currentSetting.EdgeColor = colorDialogLayerSetting.Color;
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace PelneNor.DataEditor
         {
             buttonFillColor.Enabled = !checkBoxFillColorTransparent.Checked;
             currentSetting.IsFillColorTransparent = checkBoxFillColorTransparent.Checked;
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace PelneNor.DataEditor
         {
             buttonEdgeColor.Enabled = !checkBoxEdgeColorTransparent.Checked;
             currentSetting.IsEdgeColorTransparent = checkBoxEdgeColorTransparent.Checked;
-            previewForm.UpdateStylePreview();
+            previewForm?.UpdateStylePreview();
         }
 
         #endregion

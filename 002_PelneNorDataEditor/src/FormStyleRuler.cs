@@ -66,6 +66,7 @@ namespace PelneNor.DataEditor
       for (int i = 0; i < installedFonts.Families.Length; i++) {
         comboBoxFont.Items.Add(installedFonts.Families[i].Name);
       }
+      installedFonts.Dispose();
 
       updateControls();
     }
@@ -115,7 +116,7 @@ namespace PelneNor.DataEditor
       buttonFontColor.BackColor = currentSetting.FontColor;
       // Writing the text raises TextChanged, which stores it back on the preview form and redraws
       // it.
-      textBoxSampleText.Text = previewForm.StylePreviewSampleText;
+      textBoxSampleText.Text = previewForm?.StylePreviewSampleText;
     }
 
     #region Eventhandling
@@ -129,7 +130,7 @@ namespace PelneNor.DataEditor
       buttonMainTickColor.BackColor = colorDialogLayerSetting.Color;
       currentSetting.MainTickColor = colorDialogLayerSetting.Color;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // change sub tick color
@@ -140,7 +141,7 @@ namespace PelneNor.DataEditor
       buttonSubTickColor.BackColor = colorDialogLayerSetting.Color;
       currentSetting.SubTickColor = colorDialogLayerSetting.Color;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // main tick color transparent
@@ -148,7 +149,7 @@ namespace PelneNor.DataEditor
       buttonMainTickColor.Enabled = !checkBoxMainTickColorTransparent.Checked;
       currentSetting.IsMainTickColorTransparent = checkBoxMainTickColorTransparent.Checked;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // sub color transparent
@@ -156,16 +157,23 @@ namespace PelneNor.DataEditor
       buttonSubTickColor.Enabled = !checkBoxSubTickColorTransparent.Checked;
       currentSetting.IsSubTickColorTransparent = checkBoxSubTickColorTransparent.Checked;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // change the font family
     private void comboBoxFont_SelectedIndexChanged(object sender, System.EventArgs e) {
       // Every font change builds a new Font in pixel units from the current size and style; the
-      // unit is always Pixel, whatever unit the stored font used.
-      currentSetting.Font = new Font(comboBoxFont.Text, currentSetting.Font.Size, currentSetting.Font.Style, GraphicsUnit.Pixel);
+      // unit is always Pixel, whatever unit the stored font used. A family that lacks the current
+      // style keeps the font, and the controls show it again.
+      try {
+        currentSetting.Font = new Font(comboBoxFont.Text, currentSetting.Font.Size, currentSetting.Font.Style, GraphicsUnit.Pixel);
+      }
+      catch (ArgumentException) {
+        updateControls();
+        return;
+      }
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // change the font size
@@ -174,7 +182,7 @@ namespace PelneNor.DataEditor
       // 18.
       currentSetting.Font = new Font(currentSetting.Font.FontFamily, decimal.ToInt32(numericUpDownFontSize.Value), currentSetting.Font.Style, GraphicsUnit.Pixel);
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // change the font Style
@@ -197,9 +205,15 @@ namespace PelneNor.DataEditor
           style = System.Drawing.FontStyle.Italic;
           break;
       }
-      currentSetting.Font = new Font(currentSetting.Font.FontFamily, currentSetting.Font.Size, style, GraphicsUnit.Pixel);
+      try {
+        currentSetting.Font = new Font(currentSetting.Font.FontFamily, currentSetting.Font.Size, style, GraphicsUnit.Pixel);
+      }
+      catch (ArgumentException) {
+        updateControls();
+        return;
+      }
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // change font color
@@ -210,16 +224,16 @@ namespace PelneNor.DataEditor
       buttonFontColor.BackColor = colorDialogLayerSetting.Color;
       currentSetting.FontColor = colorDialogLayerSetting.Color;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
 
     // change the sample text
     private void textBoxSampleText_TextChanged(object sender, System.EventArgs e) {
       // The sample text is kept on the preview form rather than in the setting, so it is not part
       // of the layer style.
-      previewForm.StylePreviewSampleText = textBoxSampleText.Text;
+      if (previewForm != null) previewForm.StylePreviewSampleText = textBoxSampleText.Text;
 
-      previewForm.UpdateStylePreview();
+      previewForm?.UpdateStylePreview();
     }
     #endregion
 

@@ -488,7 +488,7 @@ namespace PelneNor.DataEditor
 			//E<thin>
 
 			//S<lineColor>
-			writer.WriteElementString("lineColor", nsHgis, getColorString(setting.MainTickColor, true));
+			writer.WriteElementString("lineColor", nsHgis, getColorString(setting.SubTickColor, true));
 			//E<lineColor>
 
 			//E<scaleSub>

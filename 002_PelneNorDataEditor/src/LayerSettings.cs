@@ -364,9 +364,9 @@ namespace PelneNor.DataEditor
 		{
 			target.Name = this.Name;
 			this.DataItems.CopyTo(target.DataItems);
-			// Goes through the virtual CopyTo, so target.Style must be of the same style subclass
-			// as this.Style.
-			this.Style.CopyTo(target.Style);
+			// The target gets a clone of the style, so it keeps the runtime style subclass whatever
+			// style it held before, as in Clone.
+			target.Style = this.Style.Clone();
 			target.IsTimeSpan = this.IsTimeSpan;
 			target.ExistTimeEdge = this.ExistTimeEdge;
 			target.IsTimeEdgeFromOpen = this.IsTimeEdgeFromOpen;
@@ -382,8 +382,7 @@ namespace PelneNor.DataEditor
 			DatasetSetting clone = new DatasetSetting();
 			clone.Name = this.Name;
 			this.DataItems.CopyTo(clone.DataItems);
-			// Clone keeps the runtime style subclass, unlike CopyTo, which writes into the
-			// target's existing style.
+			// Clone keeps the runtime style subclass, as CopyTo does.
 			clone.Style = Style.Clone();
 			clone.IsTimeSpan = this.IsTimeSpan;
 			clone.ExistTimeEdge = this.ExistTimeEdge;

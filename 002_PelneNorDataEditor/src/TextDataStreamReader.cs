@@ -133,8 +133,10 @@ namespace PelneNor.DataEditor
 		/// <returns>操作実施の成否</returns>
 		public override bool MoveToFirst()
 		{
-			// Seek needs a seekable stream and throws NotSupportedException otherwise.
+			// Seek needs a seekable stream and throws NotSupportedException otherwise. The
+			// reader's buffer still holds text from the old position, so it is dropped.
 			readerSource.BaseStream.Seek(0, SeekOrigin.Begin);
+			readerSource.DiscardBufferedData();
 			return (true);
 		}
 
@@ -146,6 +148,7 @@ namespace PelneNor.DataEditor
 		public override bool MoveToFirst(int skip)
 		{
 			readerSource.BaseStream.Seek(0, SeekOrigin.Begin);
+			readerSource.DiscardBufferedData();
 
 			// This skips physical lines, not records, so a quoted field spanning two lines counts
 			// as two. It returns false when the file has fewer lines than skip.
@@ -237,9 +240,9 @@ namespace PelneNor.DataEditor
 						Text = Source.Substring(0, indexNext);
 						// A delimiter at the very end leaves Source empty rather than null, so one
 						// more empty field is added: "a,b," gives "a", "b", "".
-						if (indexNext + 1 < Source.Length)
+						if (indexNext + delimiterValue.Length < Source.Length)
 						{
-							Source = Source.Substring(indexNext + 1);
+							Source = Source.Substring(indexNext + delimiterValue.Length);
 						}
 						else
 						{
@@ -327,9 +330,9 @@ namespace PelneNor.DataEditor
 					if (indexNext != -1)
 					{
 						// Sourceを指定区切り位置で切って残りを代入する
-						if (indexNext + 1 < Source.Length)
+						if (indexNext + delimiterValue.Length < Source.Length)
 						{
-							Source = Source.Substring(indexNext + 1);
+							Source = Source.Substring(indexNext + delimiterValue.Length);
 						}
 						else
 						{

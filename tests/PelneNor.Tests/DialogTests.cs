@@ -88,6 +88,22 @@ namespace PelneNor.Tests
 			Assert.Equal(expected, Gtm(element).Element(hgis + child).Value);
 		}
 
+		// A dialog made without a layer window loads and edits its own style.
+		[Theory]
+		[InlineData(typeof(FormStyleDefault))]
+		[InlineData(typeof(FormStylePlotChart))]
+		[InlineData(typeof(FormStyleLineChart))]
+		[InlineData(typeof(FormStyleMask))]
+		[InlineData(typeof(FormStyleRuler))]
+		public void StyleDialogWithoutLayerWindowLoads(Type dialogType)
+		{
+			using (Form dialog = (Form)Activator.CreateInstance(dialogType))
+			{
+				dialog.Show();
+				Set(Find<CheckBox>(dialog, dialogType == typeof(FormStyleRuler) ? "checkBoxSubTickColorTransparent" : "checkBoxFillColorTransparent"), 1);
+			}
+		}
+
 		[Fact]
 		public void OtherSettingsAndLayerHeightAreSavedInGtm()
 		{

@@ -213,6 +213,37 @@ namespace PelneNor.Tests
 		}
 
 		[Fact]
+		public void ChartRowWithoutANumberIsAnError()
+		{
+			Drop(Write("chart.csv", "2000-01-01,5\n2001-01-01,many\n"));
+			string xml = Save(() =>
+			{
+				ComboBox types = Get<ComboBox>("comboBoxLayerType");
+				types.Focus();
+				types.SelectedIndex = (int)LayerTypeEnum.LineChart;
+				Check("radioButtonTimePoint", true);
+				MapColumn(0, "Time");
+				MapColumn(1, "Value");
+			});
+			Assert.DoesNotContain("2001-01-01", xml);
+			Assert.Equal("1", Get<Label>("labelOutputValue").Text);
+			Assert.Equal("1", Get<Label>("labelErrorValue").Text);
+			Assert.Equal("Dataset \"default\" Line 2 - Invalid Value Data", Saved("_error.log").Trim());
+		}
+
+		[Fact]
+		public void RowShorterThanAMappedColumnLeavesNoFileOpen()
+		{
+			string input = Write("short.csv", "2000-01-01,a\n2001-01-01\n");
+			Drop(input);
+			Assert.Throws<ArgumentOutOfRangeException>(() => Save(() => { Check("radioButtonTimePoint", true); MapColumn(0, "Time"); MapColumn(1, "Value"); }));
+			foreach (string path in new[] { input, Path.Combine(folder, "out.xml"), Path.Combine(folder, "out.gtm"), Path.Combine(folder, "out_error.log") })
+			{
+				using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+			}
+		}
+
+		[Fact]
 		public void TimeEdgesAreWrittenAsEndpoints()
 		{
 			Drop(Write("edges.csv", "e,1990-01-01,1995-06-30\n"));
@@ -248,7 +279,7 @@ namespace PelneNor.Tests
 			Assert.Contains("maxVisibleTResolution=\"month\"", xml);
 			Assert.Contains("<zone>53</zone>", xml);
 			Assert.Contains("<x>500000</x>", xml);
-			Assert.Contains("<y>3873043.1", xml);
+			Assert.Contains("<y>3873043.06", xml);
 			Assert.Equal("1", Get<Label>("labelLocationValue").Text);
 			Assert.Equal("2", Get<Label>("labelOutputValue").Text);
 			Assert.Contains("<gt:southBoundLatitude>35</gt:southBoundLatitude>", Saved(".gtm"));
@@ -320,6 +351,44 @@ namespace PelneNor.Tests
 			Assert.Contains("<record group=\"second\">\n        <datetime>\n            <from>2001-01-01", xml.Replace("\r", ""));
 			Assert.Contains("<item name=\"title\">b</item>", xml);
 			Assert.Equal("2", Get<Label>("labelOutputValue").Text);
+		}
+
+		[Fact]
+		public void DatasetCopyKeepsItsChartStyle()
+		{
+			DatasetSetting source = new DatasetSetting("chart");
+			ChartLayerStyleSetting style = new ChartLayerStyleSetting();
+			style.SymbolSize = 9;
+			source.Style = style;
+			DatasetSetting target = new DatasetSetting();
+			source.CopyTo(target);
+			Assert.Equal(9, ((ChartLayerStyleSetting)target.Style).SymbolSize);
+		}
+
+		[Fact]
+		public void DefaultItemIsAddedAsAFreshCopy()
+		{
+			DataItemSettings items = new DataItemSettings();
+			items.Add("Latitude").Column = 3;
+			items.Remove("Latitude");
+			Assert.Equal(-999, items.Add("Latitude").Column);
+		}
+
+		[Fact]
+		public void TextReaderSplitsOnTheWholeDelimiterAndRewinds()
+		{
+			TextDataStreamReader reader = TextDataStreamReader.Create(new MemoryStream(System.Text.Encoding.UTF8.GetBytes("a::b\n\"c\"::d\n")), System.Text.Encoding.UTF8);
+			reader.Delimiter = "::";
+			reader.ReadRecord();
+			Assert.Equal(new[] { "a", "b" }, reader.Values.Cast<string>());
+			reader.ReadRecord();
+			Assert.Equal(new[] { "c", "d" }, reader.Values.Cast<string>());
+			Assert.True(reader.MoveToFirst(1));
+			reader.ReadRecord();
+			Assert.Equal(new[] { "c", "d" }, reader.Values.Cast<string>());
+			reader.MoveToFirst();
+			reader.ReadRecord();
+			Assert.Equal(new[] { "a", "b" }, reader.Values.Cast<string>());
 		}
 
 		[Fact]
