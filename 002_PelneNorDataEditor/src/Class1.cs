@@ -335,9 +335,16 @@ namespace PelneNor.DataEditor
 		/// </summary>
 		public void Close()
 		{
-			writer.WriteEndElement();
-			writer.WriteEndDocument();
-			writer.Close();
+			// The file is closed even when a failed write leaves the document unendable.
+			try
+			{
+				writer.WriteEndElement();
+				writer.WriteEndDocument();
+			}
+			finally
+			{
+				writer.Close();
+			}
 		}
 	}
 	#region データ持つため用

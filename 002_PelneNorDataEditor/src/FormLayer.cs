@@ -3149,7 +3149,9 @@ namespace PelneNor.DataEditor
             {
                 return dataset.DataItems[key].Value;
             }
-            if (dataset.DataItems[key].ValueType == "column" && dataset.DataItems[key].Column >= 0)
+            // A row that ends before the mapped column holds an empty value there.
+            if (dataset.DataItems[key].ValueType == "column" && dataset.DataItems[key].Column >= 0
+                && dataset.DataItems[key].Column < reader.Values.Count)
             {
                 return reader.Values[dataset.DataItems[key].Column];
             }
@@ -3670,10 +3672,11 @@ namespace PelneNor.DataEditor
             }
             catch
             {
+                // The records file comes last, as its document may not be endable.
                 reader.Close();
-                writer.Close();
                 gtmWriter.Close();
                 if (errorLog != null) { errorLog.Close(); }
+                writer.Close();
                 throw;
             }
 

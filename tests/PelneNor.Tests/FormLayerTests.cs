@@ -232,11 +232,21 @@ namespace PelneNor.Tests
 		}
 
 		[Fact]
-		public void RowShorterThanAMappedColumnLeavesNoFileOpen()
+		public void RowShorterThanAMappedColumnReadsAsEmpty()
 		{
-			string input = Write("short.csv", "2000-01-01,a\n2001-01-01\n");
+			Drop(Write("short.csv", "2000-01-01,a\n2001-01-01\n"));
+			string xml = Save(() => { Check("radioButtonTimePoint", true); MapColumn(0, "Time"); MapColumn(1, "Value"); });
+			Assert.Contains("<from>2001-01-01T00:00:00</from>", xml);
+			Assert.Equal("2", Get<Label>("labelOutputValue").Text);
+		}
+
+		[Fact]
+		public void SaveThatFailsLeavesNoFileOpen()
+		{
+			// A control character cannot be written in XML, so the records writer throws.
+			string input = Write("control.csv", "2000-01-01,a\u0001b\n");
 			Drop(input);
-			Assert.Throws<ArgumentOutOfRangeException>(() => Save(() => { Check("radioButtonTimePoint", true); MapColumn(0, "Time"); MapColumn(1, "Value"); }));
+			Assert.ThrowsAny<Exception>(() => Save(() => { Check("radioButtonTimePoint", true); MapColumn(0, "Time"); MapColumn(1, "Value"); }));
 			foreach (string path in new[] { input, Path.Combine(folder, "out.xml"), Path.Combine(folder, "out.gtm"), Path.Combine(folder, "out_error.log") })
 			{
 				using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
