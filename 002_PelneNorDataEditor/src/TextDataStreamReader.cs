@@ -104,8 +104,9 @@ namespace PelneNor.DataEditor
 			set
 			{
 				// Quote characters are refused because readRecordData treats a double quote at the
-				// start of a field as the opening of a quoted field.
-				if ((value == null) ||
+				// start of a field as the opening of a quoted field. An empty delimiter is refused
+				// because readRecordData steps past each delimiter by its length.
+				if ((value == null) || (value.Length == 0) ||
 					(value.IndexOf("\"") >= 0) ||
 					(value.IndexOf("'") >= 0))
 				{
