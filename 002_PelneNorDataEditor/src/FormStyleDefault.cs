@@ -24,6 +24,7 @@ namespace PelneNor.DataEditor
         private const int fontStyleItalic = 3;
 
         private FormLayer previewForm;
+        private Font madeFont;
 
         public FormStyleDefault()
             : this(new LayerStyleSetting(), null)
@@ -106,6 +107,17 @@ namespace PelneNor.DataEditor
             this.textBoxSampleText.Text = previewForm?.StylePreviewSampleText;
         }
 
+        /// <summary>
+        /// Sets the edited font. A font that this dialog made and now replaces is disposed; the
+        /// font it was given is kept, as the copy that Cancel restores shares it.
+        /// </summary>
+        private void setFont(Font font)
+        {
+            if (currentSetting.Font == madeFont)
+                madeFont.Dispose();
+            currentSetting.Font = madeFont = font;
+        }
+
         private void buttonFillColor_Click(object sender, EventArgs e)
         {
             // The dialog is preset to the current colour and its result is ignored. Cancelling
@@ -151,11 +163,11 @@ namespace PelneNor.DataEditor
             // that lacks the current style keeps the font, and the controls show it again.
             try
             {
-                this.currentSetting.Font = new Font(
+                setFont(new Font(
                     comboBoxFont.Text,
                     currentSetting.Font.Size,
                     currentSetting.Font.Style,
-                    GraphicsUnit.Pixel);
+                    GraphicsUnit.Pixel));
             }
             catch (ArgumentException)
             {
@@ -168,11 +180,11 @@ namespace PelneNor.DataEditor
 
         private void numericUpDownFontSize_ValueChanged(object sender, EventArgs e)
         {
-            this.currentSetting.Font = new Font(
+            setFont(new Font(
                 currentSetting.Font.FontFamily,
                 (float)Decimal.ToInt32(numericUpDownFontSize.Value),
                 currentSetting.Font.Style,
-                GraphicsUnit.Pixel);
+                GraphicsUnit.Pixel));
 
             previewForm?.UpdateStylePreview();
         }
@@ -200,11 +212,11 @@ namespace PelneNor.DataEditor
 
             try
             {
-                currentSetting.Font = new Font(
+                setFont(new Font(
                     currentSetting.Font.FontFamily,
                     currentSetting.Font.Size,
                     fontStyle,
-                    GraphicsUnit.Pixel);
+                    GraphicsUnit.Pixel));
             }
             catch (ArgumentException)
             {

@@ -27,6 +27,7 @@ namespace PelneNor.DataEditor
 
     private RulerLayerStyleSetting currentSetting;	// style settings to edit
     private FormLayer previewForm;					// preview form to update before every change
+    private Font madeFont;							// last font this dialog made, disposed when replaced
 
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.GroupBox groupBoxTicks;
@@ -160,13 +161,21 @@ namespace PelneNor.DataEditor
       previewForm?.UpdateStylePreview();
     }
 
+    // set the edited font; a font this dialog made and now replaces is disposed, while the font
+    // it was given is kept, as the copy that Cancel restores shares it
+    private void setFont(Font font) {
+      if (currentSetting.Font == madeFont)
+        madeFont.Dispose();
+      currentSetting.Font = madeFont = font;
+    }
+
     // change the font family
     private void comboBoxFont_SelectedIndexChanged(object sender, System.EventArgs e) {
       // Every font change builds a new Font in pixel units from the current size and style; the
       // unit is always Pixel, whatever unit the stored font used. A family that lacks the current
       // style keeps the font, and the controls show it again.
       try {
-        currentSetting.Font = new Font(comboBoxFont.Text, currentSetting.Font.Size, currentSetting.Font.Style, GraphicsUnit.Pixel);
+        setFont(new Font(comboBoxFont.Text, currentSetting.Font.Size, currentSetting.Font.Style, GraphicsUnit.Pixel));
       }
       catch (ArgumentException) {
         updateControls();
@@ -180,7 +189,7 @@ namespace PelneNor.DataEditor
     private void numericUpDownFontSize_ValueChanged(object sender, System.EventArgs e) {
       // Size is truncated to a whole number of pixels; the spinner range keeps it between 6 and
       // 18.
-      currentSetting.Font = new Font(currentSetting.Font.FontFamily, decimal.ToInt32(numericUpDownFontSize.Value), currentSetting.Font.Style, GraphicsUnit.Pixel);
+      setFont(new Font(currentSetting.Font.FontFamily, decimal.ToInt32(numericUpDownFontSize.Value), currentSetting.Font.Style, GraphicsUnit.Pixel));
 
       previewForm?.UpdateStylePreview();
     }
@@ -206,7 +215,7 @@ namespace PelneNor.DataEditor
           break;
       }
       try {
-        currentSetting.Font = new Font(currentSetting.Font.FontFamily, currentSetting.Font.Size, style, GraphicsUnit.Pixel);
+        setFont(new Font(currentSetting.Font.FontFamily, currentSetting.Font.Size, style, GraphicsUnit.Pixel));
       }
       catch (ArgumentException) {
         updateControls();
