@@ -22,9 +22,9 @@ namespace PelneNor.Tests
 		static string Resx(string name)
 		{
 			DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-			while(!File.Exists(Path.Combine(dir.FullName, "001_PelneNor", "src", "Resource.resx")))
+			while(!File.Exists(Path.Combine(dir.FullName, "PelneNor", "Resource.resx")))
 				dir = dir.Parent;
-			return XDocument.Load(Path.Combine(dir.FullName, "001_PelneNor", "src", "Resource.resx")).Root
+			return XDocument.Load(Path.Combine(dir.FullName, "PelneNor", "Resource.resx")).Root
 				.Elements("data").Single(e => (string)e.Attribute("name") == name).Element("value").Value;
 		}
 
