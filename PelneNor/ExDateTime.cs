@@ -1146,8 +1146,8 @@ namespace PelneNor {
 		public static bool TryParse(string s,IFormatProvider provider,DateTimeStyles styles,out ExDateTime result,ExCalendar calendar) {
 			// Every pattern of the provider's DateTimeFormatInfo is tried in turn, so the first
 			// pattern that parses decides the result.
-			DateTimeFormatInfo infomation=(DateTimeFormatInfo)provider.GetFormat(System.Type.GetType("System.Globalization.DateTimeFormatInfo"));
-			return TryParseExact(s,infomation.GetAllDateTimePatterns(),provider,styles,out result,calendar);
+			DateTimeFormatInfo info=(DateTimeFormatInfo)provider.GetFormat(System.Type.GetType("System.Globalization.DateTimeFormatInfo"));
+			return TryParseExact(s,info.GetAllDateTimePatterns(),provider,styles,out result,calendar);
 		}
 		/// <summary>指定した時刻を拡張DateTimeのインスタンスに変換して返す。形式はJulianGregorianカレンダー</summary>
 		/// <param name="s">日付と時刻を表す文字列</param>

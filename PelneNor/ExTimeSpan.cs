@@ -73,7 +73,7 @@ namespace PelneNor
 		/// from the constructor, and the operators turn that into OverflowException.
 		/// </summary>
 		private const double absRange = 1e15;		// 最大存量值
-		private const double mixTicks = -absRange;
+		private const double minTicks = -absRange;
 		private const double maxTicks = absRange;
 
 		/// <summary>
@@ -84,7 +84,7 @@ namespace PelneNor
 
 		public static readonly ExTimeSpan MaxValue		= new ExTimeSpan(maxTicks);
 
-		public static readonly ExTimeSpan MinValue		= new ExTimeSpan(mixTicks);
+		public static readonly ExTimeSpan MinValue		= new ExTimeSpan(minTicks);
 
 		public static readonly ExTimeSpan Zero			= new ExTimeSpan(0.0);
 
@@ -94,7 +94,7 @@ namespace PelneNor
 		{
 			// The range test comes before the NaN test. NaN fails both comparisons, so it reaches
 			// the second test and throws ArgumentException instead.
-			if( value > maxTicks || value < mixTicks )
+			if( value > maxTicks || value < minTicks )
 			{
 				throw new ArgumentOutOfRangeException("value", Common.GetExceptionMessage("ArgumentOutOfRangeException_ExTimeSpan_BadTicks"));
 			}
@@ -193,19 +193,19 @@ namespace PelneNor
 		{
 			get
 			{
-				double ct = Math.Abs(_ticks);				
+				double absTicks = Math.Abs(_ticks);				
 				// Larger magnitudes hold fewer fractional bits in a double, so coarser units are
 				// reported as the span grows. For example, 1e7 days is still at millisecond
 				// precision, while 1e12 days is only at hour precision.
-				if( ct <= 1.1574074074074075e+07 )
+				if( absTicks <= 1.1574074074074075e+07 )
 					return AccuracyLevels.Millisecond;
-				if( ct <= 1.1574074074074074e+10 )
+				if( absTicks <= 1.1574074074074074e+10 )
 					return AccuracyLevels.Second;
-				if( ct <= 6.944444444444445e+11 )
+				if( absTicks <= 6.944444444444445e+11 )
 					return AccuracyLevels.Minute;
-				if( ct <= 4.1666666666666664e+13 )
+				if( absTicks <= 4.1666666666666664e+13 )
 					return AccuracyLevels.Hour;
-				if( ct <= 1e+15 )
+				if( absTicks <= absRange )
 					return AccuracyLevels.Day;
 				return AccuracyLevels.None;
 			}
@@ -228,18 +228,18 @@ namespace PelneNor
 			decimalPart = decimalPart * 8.64e7;		//转换到以ms为单位
 
 			// 按照当前的精度舍入小数部分的毫秒数
-			double ct = Math.Abs(_ticks);				
+			double absTicks = Math.Abs(_ticks);				
 			// These thresholds are the same as the ones in Accuracy, so the rounding unit always
 			// matches the reported precision. Keep the two lists in step.
-			if( ct <= 1.1574074074074075e+07 )
+			if( absTicks <= 1.1574074074074075e+07 )
 				return Math.Round(decimalPart);
-			if( ct <= 1.1574074074074074e+10 )
+			if( absTicks <= 1.1574074074074074e+10 )
 				return Math.Round(decimalPart/1000) * 1000;
-			if( ct <= 6.944444444444445e+11 )
+			if( absTicks <= 6.944444444444445e+11 )
 				return Math.Round(decimalPart/(1000*60)) * (1000*60);
-			if( ct <= 4.1666666666666664e+13 )
+			if( absTicks <= 4.1666666666666664e+13 )
 				return Math.Round(decimalPart/(1000*60*60)) * (1000*60*60);
-			if( ct <= 1e+15 )
+			if( absTicks <= absRange )
 				return 0;
 			return 0.0;
 
@@ -278,9 +278,9 @@ namespace PelneNor
 			{ 
 				if(_ticks<0)
 				{
-					return ( ( (int)Math.Ceiling(RoundedMilliseconds()/(double)(1000*60))) % 60-60)%60; 
+					return ( ( (int)Math.Ceiling(RoundedMilliseconds()/(1000*60))) % 60-60)%60; 
 				}
-				return ( (int)Math.Floor(RoundedMilliseconds()/(double)(1000*60))) % 60; 
+				return ( (int)Math.Floor(RoundedMilliseconds()/(1000*60))) % 60; 
 			}
 		}
 
@@ -290,9 +290,9 @@ namespace PelneNor
 			{
 				if(_ticks<0)
 				{
-					return ( ((int) Math.Ceiling(RoundedMilliseconds()/(double)(1000)) % 60)-60)%60; 
+					return ( ((int) Math.Ceiling(RoundedMilliseconds()/1000) % 60)-60)%60; 
 				}
-				return ( (int)Math.Floor(RoundedMilliseconds()/(double)(1000) )) % 60; 
+				return ( (int)Math.Floor(RoundedMilliseconds()/1000 )) % 60; 
 			}
 		}
 
@@ -674,7 +674,7 @@ namespace PelneNor
 					split[i] = s[str.Length];
 					// Skips past the separator and trims the rest, so "1 . 02:00" still splits
 					// into 1, 02 and 00.
-					s = s.Substring((int) (str.Length + 1)).Trim();
+					s = s.Substring(str.Length + 1).Trim();
 				}
 			}
 

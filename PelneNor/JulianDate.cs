@@ -81,7 +81,7 @@ namespace PelneNor
 		{
 			JGCalendar jgc = new JGCalendar();
 			// The value stored is the Ticks of the ExDateTime, taken as the Julian-day value.
-			julianDateValue = (double)jgc.ToExDateTime(year, month, day, hour, minute, second, millisecond).Ticks;
+			julianDateValue = jgc.ToExDateTime(year, month, day, hour, minute, second, millisecond).Ticks;
 		}
 		
 		/// <summary>
@@ -479,19 +479,19 @@ namespace PelneNor
 			double d;
 			// This overload uses the current culture, unlike Parse(string), which uses invariant
 			// formatting.
-			bool t=Double.TryParse(s,out d);
+			bool parsed=Double.TryParse(s,out d);
 			// When parsing fails, d is 0, so result still holds a JulianDate of value 0 along with
 			// the false return value.
 			result=new JulianDate(d);
-			return t;
+			return parsed;
 		}
 
 		public static bool TryParse(string s, NumberStyles style, IFormatProvider provider, out JulianDate result)
 		{
 			double d;
-			bool t=Double.TryParse(s,style,provider,out d);
+			bool parsed=Double.TryParse(s,style,provider,out d);
 			result=new JulianDate(d);
-			return t;
+			return parsed;
 		}
 
 		public override string ToString()
