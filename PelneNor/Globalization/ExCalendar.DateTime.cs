@@ -1244,11 +1244,11 @@ namespace PelneNor.Globalization
         protected virtual bool TryDateTimeDatasetSingleChar(string text,string format,ExDateTimeFormatInfo info,DateTimeStyles styles,DateTimeDataset date)
         {
             string specifier = format.Substring(0,1);
-            for(int i = 0; i < singleChrEncorders.Count; i++)
+            for(int i = 0; i < singleChrEncoders.Count; i++)
             {
-                if(singleChrEncorders.Keys[i] == specifier)
+                if(singleChrEncoders.Keys[i] == specifier)
                 {
-                    string exp = singleChrEncorders[i](specifier,info,text,styles,date);
+                    string exp = singleChrEncoders[i](specifier,info,text,styles,date);
                     if(exp == null || exp != "")
                         return false;
                     return true;
@@ -1330,16 +1330,16 @@ namespace PelneNor.Globalization
 
                     // Greedy lookup: the specifier grows while the longer key is still registered.
                     // Example: "yyyyMM" gives "yyyy" and then "MM", because "yyyyM" is not a key.
-                    if(multiChrEncorders[specifier] != null)
+                    if(multiChrEncoders[specifier] != null)
                     {
                         while(index + 1 < format.Length)
                         {
-                            if(multiChrEncorders[specifier + format[index + 1]] == null)
+                            if(multiChrEncoders[specifier + format[index + 1]] == null)
                                 break;
                             index++;
                             specifier += format[index];
                         }
-                        exp = multiChrEncorders[specifier](specifier,info,s,styles,date);
+                        exp = multiChrEncoders[specifier](specifier,info,s,styles,date);
                         // After a "*", the handler is retried one character further on until it
                         // matches. Running out of input means failure.
                         if(wildcard && s.Length > 0)
@@ -1351,7 +1351,7 @@ namespace PelneNor.Globalization
                                 s = s.Substring(1);
                                 if(s.Length == 0)
                                     return false;
-                                exp = multiChrEncorders[specifier](specifier,info,s,styles,date);
+                                exp = multiChrEncoders[specifier](specifier,info,s,styles,date);
                             }
                         }
                         if(exp == null)
@@ -1364,13 +1364,13 @@ namespace PelneNor.Globalization
                         // the next character. An unclosed quote returns false.
                         if(specifier == "'" || specifier == "\"")
                         {
-                            char result = specifier[0];
+                            char quote = specifier[0];
                             index++;
                             specifier = "";
 
                             while(index < format.Length)
                             {
-                                if(format[index] == result)
+                                if(format[index] == quote)
                                     break;
                                 if(format[index] == '\\')
                                 {
@@ -1613,7 +1613,7 @@ namespace PelneNor.Globalization
             string exp = "";
             string result = "";
             int i;
-            string month;
+            string rest;
             switch(specifier)
             {
                 // Picks the longest matching name, so that a shorter name that is also a prefix
@@ -1631,7 +1631,7 @@ namespace PelneNor.Globalization
                             date.Month = i + 1;
                         }
                     }
-                    if(date.Month == 0)
+                    if(date.Month == DateTimeDataset.InitMonth)
                         return null;
                     return text.Substring(result.Length);
                 case "MMM":
@@ -1645,7 +1645,7 @@ namespace PelneNor.Globalization
                             date.Month = i + 1;
                         }
                     }
-                    if(date.Month == 0)
+                    if(date.Month == DateTimeDataset.InitMonth)
                         return null;
                     return text.Substring(result.Length);
                 case "MM":
@@ -1668,15 +1668,15 @@ namespace PelneNor.Globalization
                     return text.Substring(exp.Length);
                 // Tries the full name, then the abbreviation, then digits.
                 case "Ma":
-                    month = FormatEncoderMonth("MMMM",info,text,styles,date);
-                    if(month != null)
-                        return month;
-                    month = FormatEncoderMonth("MMM",info,text,styles,date);
-                    if(month != null)
-                        return month;
-                    month = FormatEncoderMonth("M",info,text,styles,date);
-                    if(month != null)
-                        return month;
+                    rest = FormatEncoderMonth("MMMM",info,text,styles,date);
+                    if(rest != null)
+                        return rest;
+                    rest = FormatEncoderMonth("MMM",info,text,styles,date);
+                    if(rest != null)
+                        return rest;
+                    rest = FormatEncoderMonth("M",info,text,styles,date);
+                    if(rest != null)
+                        return rest;
                     return null;
             }
             return null;
@@ -2100,27 +2100,27 @@ namespace PelneNor.Globalization
         /// </summary>
         protected virtual DateTimeFormatEncoders GetSingleDateTimeFormatEncoders()
         {
-            DateTimeFormatEncoders encorders = new DateTimeFormatEncoders();
+            DateTimeFormatEncoders encoders = new DateTimeFormatEncoders();
 
-            encorders.Add("d",FormatEncoderShortDatePattern);
-            encorders.Add("D",FormatEncoderLongDatePattern);
-            encorders.Add("f",FormatEncoderLongDateShortTimePattern);
-            encorders.Add("F",FormatEncoderFullDateTimePattern);
-            encorders.Add("g",FormatEncoderShortDateShortTimePattern);
-            encorders.Add("G",FormatEncoderShortDateLongTimePattern);
-            encorders.Add("m",FormatEncoderMonthDayPattern);
-            encorders.Add("M",FormatEncoderMonthDayPattern);
-            encorders.Add("r",FormatEncoderRFC1123Pattern);
-            encorders.Add("R",FormatEncoderRFC1123Pattern);
-            encorders.Add("s",FormatEncoderISO8601Pattern);
-            encorders.Add("t",FormatEncoderShortTimePattern);
-            encorders.Add("T",FormatEncoderLongTimePattern);
-            encorders.Add("u",FormatEncoderUniversalSortableDateTimePattern);
-            encorders.Add("U",FormatEncoderUTCUniversalSortableDateTimePattern);
-            encorders.Add("y",FormatEncoderYearMonthPattern);
-            encorders.Add("Y",FormatEncoderYearMonthPattern);
+            encoders.Add("d",FormatEncoderShortDatePattern);
+            encoders.Add("D",FormatEncoderLongDatePattern);
+            encoders.Add("f",FormatEncoderLongDateShortTimePattern);
+            encoders.Add("F",FormatEncoderFullDateTimePattern);
+            encoders.Add("g",FormatEncoderShortDateShortTimePattern);
+            encoders.Add("G",FormatEncoderShortDateLongTimePattern);
+            encoders.Add("m",FormatEncoderMonthDayPattern);
+            encoders.Add("M",FormatEncoderMonthDayPattern);
+            encoders.Add("r",FormatEncoderRFC1123Pattern);
+            encoders.Add("R",FormatEncoderRFC1123Pattern);
+            encoders.Add("s",FormatEncoderISO8601Pattern);
+            encoders.Add("t",FormatEncoderShortTimePattern);
+            encoders.Add("T",FormatEncoderLongTimePattern);
+            encoders.Add("u",FormatEncoderUniversalSortableDateTimePattern);
+            encoders.Add("U",FormatEncoderUTCUniversalSortableDateTimePattern);
+            encoders.Add("y",FormatEncoderYearMonthPattern);
+            encoders.Add("Y",FormatEncoderYearMonthPattern);
 
-            return encorders;
+            return encoders;
         }
         /// <summary>
         /// Custom parse specifiers. Every prefix of a longer key must also be registered, because
@@ -2129,76 +2129,76 @@ namespace PelneNor.Globalization
         /// </summary>
         protected virtual DateTimeFormatEncoders GetMultiDateTimeFormatEncoders()
         {
-            DateTimeFormatEncoders encorders = new DateTimeFormatEncoders();
+            DateTimeFormatEncoders encoders = new DateTimeFormatEncoders();
 
-            encorders.Add("dddd",FormatEncoderWeekDay);
-            encorders.Add("ddd",FormatEncoderWeekDay);
-            encorders.Add("dd",FormatEncoderDay);
-            encorders.Add("%d",FormatEncoderDay);
-            encorders.Add("d",FormatEncoderDay);
-            encorders.Add("da",FormatEncoderDay);
-            encorders.Add("MMMM",FormatEncoderMonth);
-            encorders.Add("MMM",FormatEncoderMonth);
-            encorders.Add("MM",FormatEncoderMonth);
-            encorders.Add("%M",FormatEncoderMonth);
-            encorders.Add("M",FormatEncoderMonth);
-            encorders.Add("Ma",FormatEncoderMonth);
-            encorders.Add("yyyy",FormatEncoderYear);
-            encorders.Add("yyy",FormatEncoderYear);
-            encorders.Add("yy",FormatEncoderYear);
-            encorders.Add("%y",FormatEncoderYear);
-            encorders.Add("y",FormatEncoderYear);
-            encorders.Add("ya",FormatEncoderYear);
-            encorders.Add("gg",FormatEncoderEra);
-            encorders.Add("%g",FormatEncoderEra);
-            encorders.Add("g",FormatEncoderEra);
-            encorders.Add("ga",FormatEncoderEra);
-            encorders.Add("hh",FormatEncoderHour);
-            encorders.Add("%h",FormatEncoderHour);
-            encorders.Add("h",FormatEncoderHour);
-            encorders.Add("ha",FormatEncoderHour);
-            encorders.Add("HH",FormatEncoderHour);
-            encorders.Add("%H",FormatEncoderHour);
-            encorders.Add("H",FormatEncoderHour);
-            encorders.Add("Ha",FormatEncoderHour);
-            encorders.Add("mm",FormatEncoderMinute);
-            encorders.Add("%m",FormatEncoderMinute);
-            encorders.Add("m",FormatEncoderMinute);
-            encorders.Add("ma",FormatEncoderMinute);
-            encorders.Add("ss",FormatEncoderSecond);
-            encorders.Add("%s",FormatEncoderSecond);
-            encorders.Add("s",FormatEncoderSecond);
-            encorders.Add("sa",FormatEncoderSecond);
-            encorders.Add("fffffff",FormatEncoderMillisecond);
-            encorders.Add("ffffff",FormatEncoderMillisecond);
-            encorders.Add("fffff",FormatEncoderMillisecond);
-            encorders.Add("ffff",FormatEncoderMillisecond);
-            encorders.Add("fff",FormatEncoderMillisecond);
-            encorders.Add("ff",FormatEncoderMillisecond);
-            encorders.Add("%f",FormatEncoderMillisecond);
-            encorders.Add("f",FormatEncoderMillisecond);
-            encorders.Add("fa",FormatEncoderMillisecond);
-            encorders.Add("FFFFFFF",FormatEncoderMillisecond);
-            encorders.Add("FFFFFF",FormatEncoderMillisecond);
-            encorders.Add("FFFFF",FormatEncoderMillisecond);
-            encorders.Add("FFFF",FormatEncoderMillisecond);
-            encorders.Add("FFF",FormatEncoderMillisecond);
-            encorders.Add("FF",FormatEncoderMillisecond);
-            encorders.Add("%F",FormatEncoderMillisecond);
-            encorders.Add("F",FormatEncoderMillisecond);
-            encorders.Add("Fa",FormatEncoderMillisecond);
-            encorders.Add("tt",FormatEncoderAMPM);
-            encorders.Add("%t",FormatEncoderAMPM);
-            encorders.Add("t",FormatEncoderAMPM);
-            encorders.Add("zzz",FormatEncoderTimeZone);
-            encorders.Add("zz",FormatEncoderTimeZone);
-            encorders.Add("%z",FormatEncoderTimeZone);
-            encorders.Add("z",FormatEncoderTimeZone);
-            encorders.Add(":",FormatEncoderSeparator);
-            encorders.Add("/",FormatEncoderSeparator);
-            encorders.Add("%",FormatEncoderPercent);
+            encoders.Add("dddd",FormatEncoderWeekDay);
+            encoders.Add("ddd",FormatEncoderWeekDay);
+            encoders.Add("dd",FormatEncoderDay);
+            encoders.Add("%d",FormatEncoderDay);
+            encoders.Add("d",FormatEncoderDay);
+            encoders.Add("da",FormatEncoderDay);
+            encoders.Add("MMMM",FormatEncoderMonth);
+            encoders.Add("MMM",FormatEncoderMonth);
+            encoders.Add("MM",FormatEncoderMonth);
+            encoders.Add("%M",FormatEncoderMonth);
+            encoders.Add("M",FormatEncoderMonth);
+            encoders.Add("Ma",FormatEncoderMonth);
+            encoders.Add("yyyy",FormatEncoderYear);
+            encoders.Add("yyy",FormatEncoderYear);
+            encoders.Add("yy",FormatEncoderYear);
+            encoders.Add("%y",FormatEncoderYear);
+            encoders.Add("y",FormatEncoderYear);
+            encoders.Add("ya",FormatEncoderYear);
+            encoders.Add("gg",FormatEncoderEra);
+            encoders.Add("%g",FormatEncoderEra);
+            encoders.Add("g",FormatEncoderEra);
+            encoders.Add("ga",FormatEncoderEra);
+            encoders.Add("hh",FormatEncoderHour);
+            encoders.Add("%h",FormatEncoderHour);
+            encoders.Add("h",FormatEncoderHour);
+            encoders.Add("ha",FormatEncoderHour);
+            encoders.Add("HH",FormatEncoderHour);
+            encoders.Add("%H",FormatEncoderHour);
+            encoders.Add("H",FormatEncoderHour);
+            encoders.Add("Ha",FormatEncoderHour);
+            encoders.Add("mm",FormatEncoderMinute);
+            encoders.Add("%m",FormatEncoderMinute);
+            encoders.Add("m",FormatEncoderMinute);
+            encoders.Add("ma",FormatEncoderMinute);
+            encoders.Add("ss",FormatEncoderSecond);
+            encoders.Add("%s",FormatEncoderSecond);
+            encoders.Add("s",FormatEncoderSecond);
+            encoders.Add("sa",FormatEncoderSecond);
+            encoders.Add("fffffff",FormatEncoderMillisecond);
+            encoders.Add("ffffff",FormatEncoderMillisecond);
+            encoders.Add("fffff",FormatEncoderMillisecond);
+            encoders.Add("ffff",FormatEncoderMillisecond);
+            encoders.Add("fff",FormatEncoderMillisecond);
+            encoders.Add("ff",FormatEncoderMillisecond);
+            encoders.Add("%f",FormatEncoderMillisecond);
+            encoders.Add("f",FormatEncoderMillisecond);
+            encoders.Add("fa",FormatEncoderMillisecond);
+            encoders.Add("FFFFFFF",FormatEncoderMillisecond);
+            encoders.Add("FFFFFF",FormatEncoderMillisecond);
+            encoders.Add("FFFFF",FormatEncoderMillisecond);
+            encoders.Add("FFFF",FormatEncoderMillisecond);
+            encoders.Add("FFF",FormatEncoderMillisecond);
+            encoders.Add("FF",FormatEncoderMillisecond);
+            encoders.Add("%F",FormatEncoderMillisecond);
+            encoders.Add("F",FormatEncoderMillisecond);
+            encoders.Add("Fa",FormatEncoderMillisecond);
+            encoders.Add("tt",FormatEncoderAMPM);
+            encoders.Add("%t",FormatEncoderAMPM);
+            encoders.Add("t",FormatEncoderAMPM);
+            encoders.Add("zzz",FormatEncoderTimeZone);
+            encoders.Add("zz",FormatEncoderTimeZone);
+            encoders.Add("%z",FormatEncoderTimeZone);
+            encoders.Add("z",FormatEncoderTimeZone);
+            encoders.Add(":",FormatEncoderSeparator);
+            encoders.Add("/",FormatEncoderSeparator);
+            encoders.Add("%",FormatEncoderPercent);
 
-            return encorders;
+            return encoders;
         }
 
         /// <summary>
@@ -2262,10 +2262,10 @@ namespace PelneNor.Globalization
         protected string GetStringSingleChar(string format,ExDateTimeFormatInfo info,ExDateTime time)
         {
             string specifier = format.Substring(0,1);
-            for(int i = 0; i < singleChrDecorders.Count; i++)
+            for(int i = 0; i < singleChrDecoders.Count; i++)
             {
-                if(singleChrDecorders.Keys[i] == specifier)
-                    return singleChrDecorders[i](specifier,info,time);
+                if(singleChrDecoders.Keys[i] == specifier)
+                    return singleChrDecoders[i](specifier,info,time);
             }
             return "";
         }
@@ -2281,16 +2281,16 @@ namespace PelneNor.Globalization
             {
                 if(chr.Length == 0)
                     chr = format[i].ToString();
-                if(multiChrDecorders[chr] != null)
+                if(multiChrDecoders[chr] != null)
                 {
                     while(i + 1 < format.Length)
                     {
-                        if(multiChrDecorders[chr + format[i + 1]] == null)
+                        if(multiChrDecoders[chr + format[i + 1]] == null)
                             break;
                         i++;
                         chr += format[i];
                     }
-                    result += multiChrDecorders[chr](chr,info,time);
+                    result += multiChrDecoders[chr](chr,info,time);
                 }
                 else
                 {
@@ -2491,20 +2491,15 @@ namespace PelneNor.Globalization
             switch(specifier)
             {
                 case "hh":
-                    int hour1 = GetHour(time) % 12;
-                    return hour1.ToString("00");
+                    return (GetHour(time) % 12).ToString("00");
                 case "%h":
-                    int hour2 = GetHour(time) % 12;
-                    return hour2.ToString("0");
+                    return (GetHour(time) % 12).ToString("0");
                 case "h":
-                    int hour3 = GetHour(time) % 12;
-                    return hour3.ToString("0");
+                    return (GetHour(time) % 12).ToString("0");
                 case "HH":
-                    int hour4 = GetHour(time);
-                    return hour4.ToString("00");
+                    return GetHour(time).ToString("00");
                 case "%H":
-                    int hour5 = GetHour(time);
-                    return hour5.ToString("0");
+                    return GetHour(time).ToString("0");
                 case "H":
                     return GetHour(time).ToString("0");
             }
@@ -2515,11 +2510,9 @@ namespace PelneNor.Globalization
             switch(specifier)
             {
                 case "mm":
-                    int minute1 = GetMinute(time);
-                    return minute1.ToString("00");
+                    return GetMinute(time).ToString("00");
                 case "%m":
-                    int minute2 = GetMinute(time);
-                    return minute2.ToString("0");
+                    return GetMinute(time).ToString("0");
                 case "m":
                     return GetMinute(time).ToString("0");
             }
@@ -2530,11 +2523,9 @@ namespace PelneNor.Globalization
             switch(specifier)
             {
                 case "ss":
-                    int second1 = GetSecond(time);
-                    return second1.ToString("00");
+                    return GetSecond(time).ToString("00");
                 case "%s":
-                    int second2 = GetSecond(time);
-                    return second2.ToString("0");
+                    return GetSecond(time).ToString("0");
                 case "s":
                     return GetSecond(time).ToString("0");
             }
@@ -2564,26 +2555,19 @@ namespace PelneNor.Globalization
             switch(specifier)
             {
                 case "fffffff":
-                    double millisecond1 = GetMilliseconds(time) * 10000;
-                    return millisecond1.ToString("0000000");
+                    return (GetMilliseconds(time) * 10000).ToString("0000000");
                 case "ffffff":
-                    double millisecond2 = GetMilliseconds(time) * 1000;
-                    return millisecond2.ToString("000000");
+                    return (GetMilliseconds(time) * 1000).ToString("000000");
                 case "fffff":
-                    double millisecond3 = GetMilliseconds(time) * 100;
-                    return millisecond3.ToString("00000");
+                    return (GetMilliseconds(time) * 100).ToString("00000");
                 case "ffff":
-                    double millisecond4 = GetMilliseconds(time) * 10;
-                    return millisecond4.ToString("0000");
+                    return (GetMilliseconds(time) * 10).ToString("0000");
                 case "fff":
-                    double millisecond5 = GetMilliseconds(time);
-                    return millisecond5.ToString("000");
+                    return GetMilliseconds(time).ToString("000");
                 case "ff":
-                    double millisecond6 = GetMilliseconds(time);
-                    return millisecond6.ToString("000").Substring(0,2);
+                    return GetMilliseconds(time).ToString("000").Substring(0,2);
                 case "%f":
-                    double millisecond7 = GetMilliseconds(time);
-                    return millisecond7.ToString("000").Substring(0,1);
+                    return GetMilliseconds(time).ToString("000").Substring(0,1);
                 case "f":
                     return GetMilliseconds(time).ToString("000").Substring(0,1);
             }
@@ -2625,17 +2609,13 @@ namespace PelneNor.Globalization
             switch(specifier)
             {
                 case "zzz":
-                    string exp1 = (span.Ticks < 0) ? "-" : "+";
-                    return exp1 + Math.Abs(span.Hours).ToString("00") + ":" + Math.Abs(span.Minutes).ToString("00");
+                    return ((span.Ticks < 0) ? "-" : "+") + Math.Abs(span.Hours).ToString("00") + ":" + Math.Abs(span.Minutes).ToString("00");
                 case "zz":
-                    string exp2 = (span.Ticks < 0) ? "-" : "+";
-                    return exp2 + Math.Abs(span.Hours).ToString("00");
+                    return ((span.Ticks < 0) ? "-" : "+") + Math.Abs(span.Hours).ToString("00");
                 case "%z":
-                    string exp3 = (span.Ticks < 0) ? "-" : "+";
-                    return exp3 + Math.Abs(span.Hours).ToString("0");
+                    return ((span.Ticks < 0) ? "-" : "+") + Math.Abs(span.Hours).ToString("0");
                 case "z":
-                    string exp4 = (span.Ticks < 0) ? "-" : "+";
-                    return exp4 + Math.Abs(span.Hours).ToString("0");
+                    return ((span.Ticks < 0) ? "-" : "+") + Math.Abs(span.Hours).ToString("0");
             }
             return "";
         }

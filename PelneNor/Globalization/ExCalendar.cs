@@ -36,10 +36,10 @@ namespace PelneNor.Globalization
             }
             DateTimeFormat = InitDateTimeFormat();
 
-            singleChrEncorders = GetSingleDateTimeFormatEncoders();
-            multiChrEncorders = GetMultiDateTimeFormatEncoders();
-            singleChrDecorders = GetSingleDateTimeFormatDecoders();
-            multiChrDecorders = GetMultiDateTimeFormatDecoders();
+            singleChrEncoders = GetSingleDateTimeFormatEncoders();
+            multiChrEncoders = GetMultiDateTimeFormatEncoders();
+            singleChrDecoders = GetSingleDateTimeFormatDecoders();
+            multiChrDecoders = GetMultiDateTimeFormatDecoders();
         }
 
         protected abstract ExDateTimeFormatInfo InitDateTimeFormat();
@@ -52,10 +52,10 @@ namespace PelneNor.Globalization
             get;
         }
 
-        private DateTimeFormatEncoders singleChrEncorders;
-        private DateTimeFormatEncoders multiChrEncorders;
-        private DateTimeFormatDecoders singleChrDecorders;
-        private DateTimeFormatDecoders multiChrDecorders;
+        private DateTimeFormatEncoders singleChrEncoders;
+        private DateTimeFormatEncoders multiChrEncoders;
+        private DateTimeFormatDecoders singleChrDecoders;
+        private DateTimeFormatDecoders multiChrDecoders;
 
         public virtual ExDateTime MaxSupportedExDateTime
         {
@@ -186,10 +186,10 @@ namespace PelneNor.Globalization
             // Day of week from the midnight tick count: (ticks + 2) % 7 with Sunday = 0. Floor,
             // not truncation, drops the half day, and the result is corrected into 0 to 6 for
             // negative ticks.
-            int i = (int)Math.Floor((GetDate(time).Ticks + 2) % 7);
-            if(i < 0)
-                i += 7;
-            return (DayOfWeek)i;
+            int dayOfWeek = (int)Math.Floor((GetDate(time).Ticks + 2) % 7);
+            if(dayOfWeek < 0)
+                dayOfWeek += 7;
+            return (DayOfWeek)dayOfWeek;
         }
 
         public virtual int GetHour(ExDateTime time)
@@ -263,25 +263,25 @@ namespace PelneNor.Globalization
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
             // DateTime ticks are 100 ns; these overloads work on them directly, without going
             // through ExDateTime.
-            return (int)(time.Ticks / (10000L * 1000L * 60L * 60L) % 24);
+            return (int)(time.Ticks / TimeSpan.TicksPerHour % 24);
         }
         public override int GetMinute(System.DateTime time)
         {
             if(!IsInExCalendar(time))
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
-            return (int)(time.Ticks / (10000L * 1000L * 60L) % 60);
+            return (int)(time.Ticks / TimeSpan.TicksPerMinute % 60);
         }
         public override int GetSecond(System.DateTime time)
         {
             if(!IsInExCalendar(time))
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
-            return (int)(time.Ticks / (10000L * 1000L) % 60);
+            return (int)(time.Ticks / TimeSpan.TicksPerSecond % 60);
         }
         public override double GetMilliseconds(System.DateTime time)
         {
             if(!IsInExCalendar(time))
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
-            return (time.Ticks % (10000L * 1000L)) / 10000d;
+            return (time.Ticks % TimeSpan.TicksPerSecond) / 10000d;
         }
         public override int GetEra(System.DateTime time)
         {
@@ -884,7 +884,7 @@ namespace PelneNor.Globalization
         {
             if(!IsInExCalendar(time))
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
-            long milliseconds = time.Ticks - GetDate(time).Ticks;
+            long timeOfDayTicks = time.Ticks - GetDate(time).Ticks;
             try
             {
                 ExDateTime exp = AddYears(GetDate((ExDateTime)time),years);
@@ -892,7 +892,7 @@ namespace PelneNor.Globalization
                     throw new ArgumentOutOfRangeException();
                 // 1721425.5 ticks is the midnight at DateTime's zero, 0001-01-01. Example:
                 // exp.Ticks 1721426.5 gives 1 * TicksPerDay.
-                return new DateTime((long)((exp.Ticks - 1721425.5) * TimeSpan.TicksPerDay) + milliseconds,time.Kind);
+                return new DateTime((long)((exp.Ticks - 1721425.5) * TimeSpan.TicksPerDay) + timeOfDayTicks,time.Kind);
             }
             catch(ArgumentOutOfRangeException)
             {
@@ -903,13 +903,13 @@ namespace PelneNor.Globalization
         {
             if(!IsInExCalendar(time))
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
-            long milliseconds = time.Ticks - GetDate(time).Ticks;
+            long timeOfDayTicks = time.Ticks - GetDate(time).Ticks;
             try
             {
                 ExDateTime exp = AddMonths(GetDate((ExDateTime)time),months);
                 if(!IsInDateTimeRange(exp))
                     throw new ArgumentOutOfRangeException();
-                return new DateTime((long)((exp.Ticks - 1721425.5) * TimeSpan.TicksPerDay) + milliseconds,time.Kind);
+                return new DateTime((long)((exp.Ticks - 1721425.5) * TimeSpan.TicksPerDay) + timeOfDayTicks,time.Kind);
             }
             catch(ArgumentOutOfRangeException)
             {
@@ -941,13 +941,13 @@ namespace PelneNor.Globalization
         {
             if(!IsInExCalendar(time))
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
-            long milliseconds = time.Ticks - GetDate(time).Ticks;
+            long timeOfDayTicks = time.Ticks - GetDate(time).Ticks;
             try
             {
                 ExDateTime exp = AddDays(GetDate((ExDateTime)time),days);
                 if(!IsInDateTimeRange(exp))
                     throw new ArgumentOutOfRangeException();
-                return new DateTime((long)((exp.Ticks - 1721425.5) * TimeSpan.TicksPerDay) + milliseconds,time.Kind);
+                return new DateTime((long)((exp.Ticks - 1721425.5) * TimeSpan.TicksPerDay) + timeOfDayTicks,time.Kind);
             }
             catch(ArgumentOutOfRangeException)
             {
@@ -1076,9 +1076,8 @@ namespace PelneNor.Globalization
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
             try
             {
-                // The (int) cast keeps TicksPerMillisecond (10000) as it is and only changes the
-                // arithmetic type. Rounding removes fractions of a 100 ns tick.
-                DateTime exp = new DateTime(time.Ticks + (long)Math.Round(milliseconds * (int)TimeSpan.TicksPerMillisecond),time.Kind);
+                // Rounding removes fractions of a 100 ns tick.
+                DateTime exp = new DateTime(time.Ticks + (long)Math.Round(milliseconds * TimeSpan.TicksPerMillisecond),time.Kind);
                 if(!IsInExCalendar(exp))
                     throw new ArgumentOutOfRangeException();
                 return exp;
@@ -1109,13 +1108,13 @@ namespace PelneNor.Globalization
         {
             if(!IsInExCalendar(time))
                 throw new ArgumentOutOfRangeException("time",Common.GetExceptionMessage("ArgumentOutOfRangeException_ExCalendar_NotSupport"));
-            long milliseconds = time.Ticks - GetDate(time).Ticks;
+            long timeOfDayTicks = time.Ticks - GetDate(time).Ticks;
             try
             {
                 ExDateTime exp = AddWeeks(GetDate((ExDateTime)time),weeks);
                 if(!IsInDateTimeRange(exp))
                     throw new ArgumentOutOfRangeException();
-                return new DateTime((long)((exp.Ticks - 1721425.5) * TimeSpan.TicksPerDay) + milliseconds,time.Kind);
+                return new DateTime((long)((exp.Ticks - 1721425.5) * TimeSpan.TicksPerDay) + timeOfDayTicks,time.Kind);
             }
             catch
             {
