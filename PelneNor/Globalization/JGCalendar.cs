@@ -69,7 +69,7 @@ namespace PelneNor.Globalization
             : base()
         {
 
-            // User has no switch dates of its own, and RefleshChangeJGCalendar leaves the fields
+            // User has no switch dates of its own, and RefreshChangeJGCalendar leaves the fields
             // unset for it, so a User calendar has to be built through the year, month and day
             // constructor.
             if (type == ChangeJGCalendarType.User)
@@ -81,7 +81,7 @@ namespace PelneNor.Globalization
             this.TwoDigitYearMax = 2029;
             // Run after the type is stored, so the switch fields are set before any conversion
             // uses them.
-            this.RefleshChangeJGCalendar(this._changeJGCalender);
+            this.RefreshChangeJGCalendar(this._changeJGCalender);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace PelneNor.Globalization
         {
             System.Globalization.GregorianCalendar gcalendar = new System.Globalization.GregorianCalendar();
             System.Globalization.JulianCalendar jcalendar = new System.Globalization.JulianCalendar();
-            DateTime s;
+            DateTime switchDate;
 
             try
             {
@@ -125,7 +125,7 @@ namespace PelneNor.Globalization
                     throw new ArgumentOutOfRangeException();
                 }
 
-                s = new DateTime(year, month, day, gcalendar);
+                switchDate = new DateTime(year, month, day, gcalendar);
             }
             catch
             {
@@ -135,9 +135,9 @@ namespace PelneNor.Globalization
             // The start date is the given Gregorian date; the end date is the day before it, read
             // back in the Julian calendar, so the two bound the lost days. For example, 1582-10-15
             // Gregorian gives 1582-10-04 Julian.
-            this.StartOfGregorianCalendar = new ExCalendar.DateTimeDataset((long)gcalendar.GetYear(s), gcalendar.GetMonth(s), gcalendar.GetDayOfMonth(s), 0, 0, 0, 0);
-            s = s.AddDays(-1.0);
-            this.EndOfJulianCalendar = new ExCalendar.DateTimeDataset((long)jcalendar.GetYear(s), jcalendar.GetMonth(s), jcalendar.GetDayOfMonth(s), 0, 0, 0, 0);
+            this.StartOfGregorianCalendar = new ExCalendar.DateTimeDataset(gcalendar.GetYear(switchDate), gcalendar.GetMonth(switchDate), gcalendar.GetDayOfMonth(switchDate), 0, 0, 0, 0);
+            switchDate = switchDate.AddDays(-1.0);
+            this.EndOfJulianCalendar = new ExCalendar.DateTimeDataset(jcalendar.GetYear(switchDate), jcalendar.GetMonth(switchDate), jcalendar.GetDayOfMonth(switchDate), 0, 0, 0, 0);
             // ToExDateTimeTicks reads StartOfGregorianCalendar to choose its branch, so this line
             // must come after that field is set.
             this.StartOfGregorianCalendarTicks = this.ToExDateTimeTicks(year, month, day, 0, 0, 0, 0, JGCalendar.ADEra);
@@ -150,11 +150,9 @@ namespace PelneNor.Globalization
         /// ユリウス・グレゴリオ暦の改暦設定の日付を再設定します。
         /// </summary>
         /// <param name="jgType">ユリウス・グレゴリオ暦の改暦タイプ</param>
-        private void RefleshChangeJGCalendar(ChangeJGCalendarType jgType)
+        private void RefreshChangeJGCalendar(ChangeJGCalendarType jgType)
         {
-            ChangeJGCalendarType type = jgType;
-
-            switch (type)
+            switch (jgType)
             {
                 case ChangeJGCalendarType.Roma:
                     this.EndOfJulianCalendar = new ExCalendar.DateTimeDataset(1582, 10, 04, 0, 0, 0, 0);
@@ -302,18 +300,18 @@ namespace PelneNor.Globalization
             PelneNor.Globalization.ExCalendar.ExDateTimeFormatInfo df;
             // The culture is cloned so that setting its calendar does not change the shared
             // current culture.
-            System.Globalization.CultureInfo cifo = (System.Globalization.CultureInfo)CultureInfo.CurrentCulture.Clone();
+            System.Globalization.CultureInfo culture = (System.Globalization.CultureInfo)CultureInfo.CurrentCulture.Clone();
 
-            for (int i = 0; i < cifo.OptionalCalendars.Length; i++)
+            for (int i = 0; i < culture.OptionalCalendars.Length; i++)
             {
                 // Uses the culture's Gregorian patterns when it offers them, and otherwise falls
                 // back to invariant-style formatting.
-                if (cifo.OptionalCalendars[i].GetType() == Type.GetType("System.Globalization.GregorianCalendar"))
+                if (culture.OptionalCalendars[i].GetType() == Type.GetType("System.Globalization.GregorianCalendar"))
                 {
-                    cifo.DateTimeFormat.Calendar = cifo.OptionalCalendars[i];
-                    df = new PelneNor.Globalization.ExCalendar.ExDateTimeFormatInfo(cifo.DateTimeFormat);
+                    culture.DateTimeFormat.Calendar = culture.OptionalCalendars[i];
+                    df = new PelneNor.Globalization.ExCalendar.ExDateTimeFormatInfo(culture.DateTimeFormat);
 
-                    df.OptionalDateTimePattern = cifo.DateTimeFormat.GetAllDateTimePatterns();
+                    df.OptionalDateTimePattern = culture.DateTimeFormat.GetAllDateTimePatterns();
                     return df;
                 }
             }
@@ -321,7 +319,7 @@ namespace PelneNor.Globalization
             // The patterns still come from the culture's default calendar.
             df = new PelneNor.Globalization.ExCalendar.ExDateTimeFormatInfo(new DateTimeFormatInfo());
 
-            df.OptionalDateTimePattern = cifo.DateTimeFormat.GetAllDateTimePatterns();
+            df.OptionalDateTimePattern = culture.DateTimeFormat.GetAllDateTimePatterns();
             return df;
         }
         #endregion
@@ -554,7 +552,7 @@ namespace PelneNor.Globalization
             long YearStartTicks;
             int year;
 
-            year = ((System.Globalization.Calendar)this).GetYear(time);
+            year = this.GetYear(time);
 
             if (this.IsLostDate(year, 1, 1))
             {
@@ -913,38 +911,38 @@ namespace PelneNor.Globalization
                 postfixMonth += JGCalendar.MonthsInYear;
             }
 
-            int targetDate = this.GetDayOfMonth(time);
+            int targetDay = this.GetDayOfMonth(time);
             double remainderTicks = time.Ticks - this.GetDate(time).Ticks;
 
             // The month after the target; one tick before its first day gives the last day of the
             // target month, which limits the day.
-            long postfixYear1 = this.GetYear(time) + (int)Math.Floor((this.GetMonth(time) + months + 1) / (JGCalendar.MonthsInYear * 1.0));
-            int postfixMonth1 = (this.GetMonth(time) + months + 1) % JGCalendar.MonthsInYear;
+            long followingYear = this.GetYear(time) + (int)Math.Floor((this.GetMonth(time) + months + 1) / (JGCalendar.MonthsInYear * 1.0));
+            int followingMonth = (this.GetMonth(time) + months + 1) % JGCalendar.MonthsInYear;
 
-            if (postfixMonth1 < 0)
+            if (followingMonth < 0)
             {
-                postfixMonth1 += JGCalendar.MonthsInYear;
+                followingMonth += JGCalendar.MonthsInYear;
             }
 
-            if (this.IsLostDate(postfixYear1, postfixMonth1, 1))
+            if (this.IsLostDate(followingYear, followingMonth, 1))
             {
                 EndPostfixTicks = this.StartOfGregorianCalendarTicks - 1;
             }
             else
             {
-                EndPostfixTicks = this.ToExDateTimeTicks(postfixYear1, postfixMonth1, 1, 0, 0, 0, 0, JGCalendar.ADEra) - 1;
+                EndPostfixTicks = this.ToExDateTimeTicks(followingYear, followingMonth, 1, 0, 0, 0, 0, JGCalendar.ADEra) - 1;
             }
             
-            // These yyyymm bounds hold the Julian-end month and the Gregorian-start month, despite
-            // their names, and the test checks whether the target month spans the switch.
-            long StartOfGregorianCalendarDate = this.EndOfJulianCalendar.Year * 100 + this.EndOfJulianCalendar.Month;
-            long EndOfJulianCalendarDate = this.StartOfGregorianCalendar.Year * 100 + this.StartOfGregorianCalendar.Month;
-            long estimation = postfixYear * 100 + postfixMonth;
-            if (estimation >= StartOfGregorianCalendarDate && estimation <= EndOfJulianCalendarDate)
+            // These yyyymm bounds hold the Julian-end month and the Gregorian-start month, and the
+            // test checks whether the target month spans the switch.
+            long endOfJulianYearMonth = this.EndOfJulianCalendar.Year * 100 + this.EndOfJulianCalendar.Month;
+            long startOfGregorianYearMonth = this.StartOfGregorianCalendar.Year * 100 + this.StartOfGregorianCalendar.Month;
+            long targetYearMonth = postfixYear * 100 + postfixMonth;
+            if (targetYearMonth >= endOfJulianYearMonth && targetYearMonth <= startOfGregorianYearMonth)
             {
                 // A target day among the lost days snaps to the last Julian day or the first
                 // Gregorian day, as in AddYears.
-                if (this.IsLostDate(postfixYear, postfixMonth, targetDate))
+                if (this.IsLostDate(postfixYear, postfixMonth, targetDay))
                 {
                     if (this.EndOfJulianCalendar.Month == postfixMonth)
                     {
@@ -953,18 +951,18 @@ namespace PelneNor.Globalization
                     return new ExDateTime(this.StartOfGregorianCalendarTicks + remainderTicks, time.Kind);
                 }
 
-                ExDateTime RDate = new ExDateTime(EndPostfixTicks);
-                int MoreNarrowRange = this.GetDayOfMonth(RDate);
+                ExDateTime lastDateOfMonth = new ExDateTime(EndPostfixTicks);
+                int lastDayOfMonth = this.GetDayOfMonth(lastDateOfMonth);
 
                 // When the target month is too short, the day clamps to its last day; for example,
                 // 31 into a 30-day month gives the 30th.
-                if (MoreNarrowRange >= targetDate)
+                if (lastDayOfMonth >= targetDay)
                 {
-                    return new ExDateTime(this.ToExDateTimeTicks(postfixYear, postfixMonth, targetDate, this.GetHour(time), this.GetMinute(time), this.GetSecond(time), this.GetMilliseconds(time), JGCalendar.ADEra)
+                    return new ExDateTime(this.ToExDateTimeTicks(postfixYear, postfixMonth, targetDay, this.GetHour(time), this.GetMinute(time), this.GetSecond(time), this.GetMilliseconds(time), JGCalendar.ADEra)
                         , time.Kind);
                 }
 
-                return new ExDateTime(this.ToExDateTimeTicks(postfixYear, postfixMonth, MoreNarrowRange, this.GetHour(time), this.GetMinute(time), this.GetSecond(time), this.GetMilliseconds(time), JGCalendar.ADEra)
+                return new ExDateTime(this.ToExDateTimeTicks(postfixYear, postfixMonth, lastDayOfMonth, this.GetHour(time), this.GetMinute(time), this.GetSecond(time), this.GetMilliseconds(time), JGCalendar.ADEra)
                     , time.Kind);
             }
 
@@ -974,9 +972,9 @@ namespace PelneNor.Globalization
             {
                 // Outside the switch months the date is built from ticks: first day plus day minus
                 // one, or the last day when the month is too short.
-                if ((EndPostfixTicks - TargetTicks) >= targetDate)
+                if ((EndPostfixTicks - TargetTicks) >= targetDay)
                 {
-                    IntermediateValue = new ExDateTime(TargetTicks + targetDate - 1 + remainderTicks, time.Kind);
+                    IntermediateValue = new ExDateTime(TargetTicks + targetDay - 1 + remainderTicks, time.Kind);
                 }
                 else
                 {
@@ -1013,7 +1011,6 @@ namespace PelneNor.Globalization
         {
             double calcuYear;
             double calcuMonth;
-            double tBase;
 
             // A BC year n is changed to the astronomical year 1 - n, so 1 BC becomes 0.
             if (era == JGCalendar.BCEra)
@@ -1058,7 +1055,7 @@ namespace PelneNor.Globalization
                 throw new ArgumentOutOfRangeException("year, month, day", Common.GetExceptionMessage("ArgumentOutOfRangeException_JGCalendar_BadGJDate"));
             }
 
-            double TransianceYear = Math.Floor(365.25 * calcuYear);
+            double yearDays = Math.Floor(365.25 * calcuYear);
             double monthDays = Math.Floor(30.6001 * (calcuMonth + 1));
 
             // The time of day is added as a fraction of a day; for example, 12:00 adds 0.5.
@@ -1069,10 +1066,7 @@ namespace PelneNor.Globalization
 
             // 1720994.5 anchors the result so that the whole sum is a Julian Day Number at
             // midnight. As a check, 1582-10-15 gives 2299160.5, matching the Roma ticks.
-            tBase = 1720994.5 + monthDays + gregorian + TransianceYear + IntermediateValue;
-
-
-            return tBase;
+            return 1720994.5 + monthDays + gregorian + yearDays + IntermediateValue;
         }
 
         /// <summary>
@@ -1156,9 +1150,9 @@ namespace PelneNor.Globalization
                     for (; length < text.Length; length++)
                     {
 
-                        char qn = text[length];
-                        if (!char.IsDigit(qn)) break;
-                        s += qn.ToString();
+                        char ch = text[length];
+                        if (!char.IsDigit(ch)) break;
+                        s += ch.ToString();
 
                     }
 
@@ -1214,9 +1208,9 @@ namespace PelneNor.Globalization
                     for (; length < text.Length; length++)
                     {
 
-                        char qn = text[length];
-                        if (!char.IsDigit(qn)) break;
-                        s += qn.ToString();
+                        char ch = text[length];
+                        if (!char.IsDigit(ch)) break;
+                        s += ch.ToString();
 
                     }
 
@@ -1237,9 +1231,9 @@ namespace PelneNor.Globalization
                         for (; length < text.Length; length++)
                         {
 
-                            char qn = text[length];
-                            if (!char.IsDigit(qn)) break;
-                            s += qn.ToString();
+                            char ch = text[length];
+                            if (!char.IsDigit(ch)) break;
+                            s += ch.ToString();
 
                         }
 
@@ -1319,9 +1313,7 @@ namespace PelneNor.Globalization
                     if(year <= 0) return ((-year + 1) % 100).ToString("00");
 
 
-                    long y = year % 100;
-
-                    return y.ToString("00");
+                    return (year % 100).ToString("00");
 
                 case "Y":
 
@@ -1348,15 +1340,11 @@ namespace PelneNor.Globalization
 
                     // "c" and "cc" give signed centuries: 1582 gives 16, 2000 gives 20, and year 0
                     // gives 0.
-                    int wned = (int)Math.Floor((year - 1) / 100.0) + 1;
-
-                    return wned.ToString("00");
+                    return ((int)Math.Floor((year - 1) / 100.0) + 1).ToString("00");
 
                 case "c":
 
-                    int cen = (int)Math.Floor((year - 1) / 100.0) + 1;
-
-                    return cen.ToString();
+                    return ((int)Math.Floor((year - 1) / 100.0) + 1).ToString();
 
                 case "CC":
 
@@ -1364,17 +1352,13 @@ namespace PelneNor.Globalization
                     // gives 1, and year -100 (101 BC) gives 2.
                     if(year <= 0) return ((int)Math.Floor(-year / 100.0) + 1).ToString("00");
 
-                    int cUU = (int)Math.Floor((year - 1) / 100.0) + 1;
-
-                    return cUU.ToString("00");
+                    return ((int)Math.Floor((year - 1) / 100.0) + 1).ToString("00");
 
                 case "C":
 
                     if (year <= 0) return ((int)Math.Floor(-year / 100.0) + 1).ToString();
 
-                    int cU = (int)Math.Floor((year - 1) / 100.0) + 1;
-
-                    return cU.ToString("0");
+                    return ((int)Math.Floor((year - 1) / 100.0) + 1).ToString("0");
 
             }
 
