@@ -374,7 +374,7 @@ namespace PelneNor.Globalization
 		/// </summary>
 		protected override ExDateTime ToExDateTime(DateTimeDataset date)
 		{
-			return (ExDateTime)((DateTimeCalendarDateTimeDataset)date).OrigialDateTimeFormat.Calendar.ToDateTime(
+			return (ExDateTime)((DateTimeCalendarDateTimeDataset)date).OriginalDateTimeFormat.Calendar.ToDateTime(
 				(int)date.Year, 
 				date.Month, 
 				date.Day, 
@@ -593,8 +593,8 @@ namespace PelneNor.Globalization
 		/// </summary>
 		protected override bool TryDateTimeDatasetSingleChar(string text, string format, ExDateTimeFormatInfo info, System.Globalization.DateTimeStyles styles, DateTimeDataset date)
 		{
-			((DateTimeCalendarDateTimeDataset)date).OrigialDateTimeFormat =
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat;
+			((DateTimeCalendarDateTimeDataset)date).OriginalDateTimeFormat =
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat;
 				
 			return base.TryDateTimeDatasetSingleChar(text, format, info, styles, date);
 		}
@@ -603,8 +603,8 @@ namespace PelneNor.Globalization
 		/// </summary>
 		protected override bool TryDateTimeDatasetMultiChar(string s, string format, ExDateTimeFormatInfo info, System.Globalization.DateTimeStyles styles, DateTimeDataset date)
 		{
-			((DateTimeCalendarDateTimeDataset)date).OrigialDateTimeFormat =
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat;
+			((DateTimeCalendarDateTimeDataset)date).OriginalDateTimeFormat =
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat;
 				
 			return base.TryDateTimeDatasetMultiChar(s, format, info, styles, date);
 		}
@@ -616,7 +616,7 @@ namespace PelneNor.Globalization
 		{
 			string cEra;
 			// The borrowed calendar's eras; this calendar's own Eras property always throws.
-			int[] Eras = ((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.Eras;
+			int[] Eras = ((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.Eras;
 			// Removing '%' makes "%g" reach the same case as "g".
 			specifier = specifier.Replace("%", "");
 
@@ -629,7 +629,7 @@ namespace PelneNor.Globalization
 					// matches wins.
 					for (int i = 0; i < Eras.Length; i++)
 					{
-						cEra = ((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.GetEraName(Eras[i]);
+						cEra = ((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.GetEraName(Eras[i]);
 						// Empty names are skipped, because an empty prefix would match any text
 						// and set the era without consuming anything.
 						if (cEra.Length > 0 && 
@@ -643,7 +643,7 @@ namespace PelneNor.Globalization
 	
 					for (int i = 0; i < Eras.Length; i++)
 					{
-						cEra = ((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.GetAbbreviatedEraName(Eras[i]);
+						cEra = ((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.GetAbbreviatedEraName(Eras[i]);
 						if (cEra.Length > 0 && 
 							text.Length >= cEra.Length && 
 							text.Substring(0, cEra.Length) == cEra)
@@ -736,14 +736,14 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderWeekDay(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			System.DayOfWeek dow = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetDayOfWeek((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetDayOfWeek((System.DateTime)time);
 			switch(specifier)
 			{
 				case "dddd":
-					return ((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.GetDayName(dow);
+					return ((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.GetDayName(dow);
 		
 				case "ddd":
-					return ((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.GetAbbreviatedDayName(dow);
+					return ((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.GetAbbreviatedDayName(dow);
 		
 				default:
 					// Any specifier not listed yields an empty string rather than an error; the
@@ -754,7 +754,7 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderDay(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			int day = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetDayOfMonth((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetDayOfMonth((System.DateTime)time);
 
 			switch(specifier)
 			{
@@ -776,17 +776,17 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderMonth(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			int month = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetMonth((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetMonth((System.DateTime)time);
 	
 			switch(specifier)
 			{
 				// The month number comes from the borrowed calendar. In a calendar with a leap
 				// month, the same number indexes the culture's name table.
 				case "MMMM":
-					return ((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.GetMonthName(month);
+					return ((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.GetMonthName(month);
 		
 				case "MMM":
-					return ((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.GetAbbreviatedMonthName(month);
+					return ((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.GetAbbreviatedMonthName(month);
 		
 				case "MM":
 					return month.ToString("00");
@@ -804,7 +804,7 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderYear(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			long year = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetYear((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetYear((System.DateTime)time);
 				
 			switch(specifier)
 			{
@@ -832,11 +832,11 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderEra(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			int era = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetEra((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetEra((System.DateTime)time);
 	
 			// Both "g" and "gg" print the full era name; the abbreviated name is not used in
 			// formatting.
-			string eraName = ((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.GetEraName(era);
+			string eraName = ((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.GetEraName(era);
 			switch(specifier)
 			{
 				case "gg":
@@ -852,7 +852,7 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderHour(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			int hour = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetHour((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetHour((System.DateTime)time);
 			// Maps 0..23 to 1..12. For example, 0 becomes 12, 12 stays 12 and 13 becomes 1.
 			int hour12 = hour % 12 == 0 ? 12 : hour % 12;
 				
@@ -883,7 +883,7 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderMinute(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			int minute = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetMinute((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetMinute((System.DateTime)time);
 				
 			switch(specifier)
 			{
@@ -903,7 +903,7 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderSecond(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			int second = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetSecond((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetSecond((System.DateTime)time);
 
 			switch(specifier)
 			{
@@ -923,7 +923,7 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderMillisecond(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			double millisecond = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetMilliseconds((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetMilliseconds((System.DateTime)time);
 			// "F" specifiers drop trailing zeros and may return an empty string. For example, 100
 			// ms with "FF" takes "10" and gives "1", and 0 ms gives "".
 			if (specifier.Substring(specifier.Length - 1) == "F")
@@ -976,7 +976,7 @@ namespace PelneNor.Globalization
 		protected override string FormatDecoderAMPM(string specifier, ExDateTimeFormatInfo info, ExDateTime time)
 		{
 			int hour = 
-				((DateTimeCalendarExDateTimeFormatInfo)info).OrigialDateTimeFormat.Calendar.GetHour((System.DateTime)time);
+				((DateTimeCalendarExDateTimeFormatInfo)info).OriginalDateTimeFormat.Calendar.GetHour((System.DateTime)time);
 
 			// Designators are read from the wrapper info, but the hour comes from the borrowed
 			// calendar, so hours 0..11 count as AM.
@@ -1009,21 +1009,21 @@ namespace PelneNor.Globalization
 		/// </summary>
 		private class DateTimeCalendarDateTimeDataset : DateTimeDataset
 		{
-			public System.Globalization.DateTimeFormatInfo OrigialDateTimeFormat;
+			public System.Globalization.DateTimeFormatInfo OriginalDateTimeFormat;
 		}
 		/// <summary>
 		/// Format info that keeps the provider's DateTimeFormatInfo. All culture names and calendar
-		/// lookups in this class go through OrigialDateTimeFormat.
+		/// lookups in this class go through OriginalDateTimeFormat.
 		/// </summary>
 		private class DateTimeCalendarExDateTimeFormatInfo : ExDateTimeFormatInfo
 		{
-			public System.Globalization.DateTimeFormatInfo OrigialDateTimeFormat;
+			public System.Globalization.DateTimeFormatInfo OriginalDateTimeFormat;
 			public DateTimeCalendarExDateTimeFormatInfo(IFormatProvider provider)
 				: base(provider)
 			{
 				// The provider must return a DateTimeFormatInfo, because every decoder and hook
 				// dereferences this field.
-				OrigialDateTimeFormat = 
+				OriginalDateTimeFormat = 
 					(System.Globalization.DateTimeFormatInfo)provider.GetFormat(typeof(System.Globalization.DateTimeFormatInfo));
 			}
 			/// <summary>
@@ -1032,7 +1032,7 @@ namespace PelneNor.Globalization
 			public DateTimeCalendarExDateTimeFormatInfo()
 				: base()
 			{
-				OrigialDateTimeFormat = 
+				OriginalDateTimeFormat = 
 					System.Globalization.DateTimeFormatInfo.CurrentInfo;
 			}
 		}
