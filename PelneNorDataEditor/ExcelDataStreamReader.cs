@@ -57,7 +57,7 @@ namespace PelneNor.DataEditor
 				r.worksheet = (Worksheet)r.workbook.Worksheets[worksheetIndex];
 				// Rows and columns are 1-based. The last cell of the used range sets how far
 				// ReadRecord and EOF go.
-				r.lastColum = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Column;
+				r.lastColumn = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Column;
 				r.lastRow = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Row;
 			}
 			catch
@@ -111,7 +111,7 @@ namespace PelneNor.DataEditor
 				r.worksheet = (Worksheet)r.workbook.Worksheets[index];
 				// These bounds are fixed when the reader is created, so later edits to the sheet do
 				// not move them.
-				r.lastColum = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Column;
+				r.lastColumn = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Column;
 				r.lastRow = r.worksheet.UsedRange.Cells.SpecialCells(XlCellType.xlCellTypeLastCell, Missing.Value).Row;
 			}
 			catch
@@ -179,9 +179,9 @@ namespace PelneNor.DataEditor
 			{
 				return false;
 			}
-			// Every record yields exactly lastColum entries. An empty cell adds null so that an
+			// Every record yields exactly lastColumn entries. An empty cell adds null so that an
 			// entry's position always matches its column.
-			for (int c = 1; c <= lastColum; c++)
+			for (int c = 1; c <= lastColumn; c++)
 			{
 				Range r = (Range)worksheet.Cells[currentRow, c];
 				if (r.get_Value(Missing.Value) != null)
@@ -303,7 +303,7 @@ namespace PelneNor.DataEditor
 		/// <summary>
 		/// データの最終列を取得します。
 		/// </summary>
-		private int lastColum;
+		private int lastColumn;
 
 		/// <summary>
 		/// データの最終行を取得します。

@@ -84,7 +84,7 @@ namespace PelneNor.DataEditor
                     comboBoxType.Enabled = true;
                     // Item 0 is the option entry and item 1 the custom entry, matching
                     // typeOptional and typeUser.
-                    comboBoxType.SelectedIndex = 0;// option is given priority
+                    comboBoxType.SelectedIndex = typeOptional;// option is given priority
 
                     refreshLabel(typeOptional);
                     comboBoxLabel.SelectedIndex = 0;
@@ -97,12 +97,12 @@ namespace PelneNor.DataEditor
                 else
                 {
                     comboBoxType.Enabled = false;
-                    comboBoxType.SelectedIndex = 1;// only custom
+                    comboBoxType.SelectedIndex = typeUser;// only custom
 
                     refreshLabel(typeUser);
                     // The selection is cleared first so that Text can show a label that is not in
                     // the list.
-                    comboBoxLabel.SelectedIndex = -1;
+                    comboBoxLabel.SelectedIndex = optionUnknown;
                     comboBoxLabel.Text = this.currentSetting.Label;
 
                     refreshControlsValues();
@@ -179,7 +179,7 @@ namespace PelneNor.DataEditor
             // Programmatic index changes made by the constructor or the refresh calls are ignored;
             // only a user pick swaps data.
             if (!this.comboBoxType.Focused) { return; }
-            if (this.comboBoxType.SelectedIndex == 0)
+            if (this.comboBoxType.SelectedIndex == typeOptional)
             { // option
                 // Save the custom item before an option overwrites currentSetting.
                 if(this.currentSetting.Type=="user")

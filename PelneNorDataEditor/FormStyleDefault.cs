@@ -15,10 +15,9 @@ namespace PelneNor.DataEditor
         private const int offsetString = 7;
 
         /// <summary>
-        /// These indexes follow the order of the comboBoxFontStyle items. updateControls uses the
-        /// literals 0 to 3 for the same mapping, so both must change together.
+        /// These indexes follow the order of the comboBoxFontStyle items.
         /// </summary>
-        private const int fontStyleReguler = 0;
+        private const int fontStyleRegular = 0;
         private const int fontStyleBold = 1;
         private const int fontStyleItalicBold = 2;
         private const int fontStyleItalic = 3;
@@ -85,19 +84,19 @@ namespace PelneNor.DataEditor
             switch (currentSetting.Font.Style)
             {
                 case FontStyle.Regular:
-                    this.comboBoxFontStyle.SelectedIndex = 0;
+                    this.comboBoxFontStyle.SelectedIndex = fontStyleRegular;
                     break;
                 case FontStyle.Bold:
-                    this.comboBoxFontStyle.SelectedIndex = 1;
+                    this.comboBoxFontStyle.SelectedIndex = fontStyleBold;
                     break;
                 case FontStyle.Bold | FontStyle.Italic:
-                    this.comboBoxFontStyle.SelectedIndex = 2;
+                    this.comboBoxFontStyle.SelectedIndex = fontStyleItalicBold;
                     break;
                 case FontStyle.Italic:
-                    this.comboBoxFontStyle.SelectedIndex = 3;
+                    this.comboBoxFontStyle.SelectedIndex = fontStyleItalic;
                     break;
                 default:
-                    this.comboBoxFontStyle.SelectedIndex = 0;
+                    this.comboBoxFontStyle.SelectedIndex = fontStyleRegular;
                     break;
             }
             // The value must lie within the designer range of 6 to 18, or NumericUpDown throws.
@@ -182,7 +181,7 @@ namespace PelneNor.DataEditor
         {
             setFont(new Font(
                 currentSetting.Font.FontFamily,
-                (float)Decimal.ToInt32(numericUpDownFontSize.Value),
+                Decimal.ToInt32(numericUpDownFontSize.Value),
                 currentSetting.Font.Style,
                 GraphicsUnit.Pixel));
 
@@ -196,7 +195,7 @@ namespace PelneNor.DataEditor
 
             switch (this.comboBoxFontStyle.SelectedIndex)
             {
-                case fontStyleReguler:
+                case fontStyleRegular:
                     fontStyle = FontStyle.Regular;
                     break;
                 case fontStyleBold:

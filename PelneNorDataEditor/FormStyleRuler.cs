@@ -13,14 +13,14 @@ namespace PelneNor.DataEditor
   public class FormStyleRuler : Form
   {
     // constants for calculation of the position of the ticks
-    private const int offetBaseX = 40;
+    private const int offsetBaseX = 40;
     private const int intervalTicks = 10;
     private const int mainTickHeight = 15;
     private const int subTickHeight = 10;
     private const int offsetString = 3;
 
     // constants for the comboFontStyle elements
-    private const int fontStyleReguler = 0;
+    private const int fontStyleRegular = 0;
     private const int fontStyleBold = 1;
     private const int fontStyleItalicBold = 2;
     private const int fontStyleItalic = 3;
@@ -96,7 +96,7 @@ namespace PelneNor.DataEditor
       // such as underline or strikeout, falls back to Regular.
       switch (currentSetting.Font.Style) {
         case FontStyle.Regular:
-          comboBoxFontStyle.SelectedIndex = fontStyleReguler;
+          comboBoxFontStyle.SelectedIndex = fontStyleRegular;
           break;
         case FontStyle.Bold:
           comboBoxFontStyle.SelectedIndex = fontStyleBold;
@@ -108,7 +108,7 @@ namespace PelneNor.DataEditor
           comboBoxFontStyle.SelectedIndex = fontStyleItalic;
           break;
         default:
-          comboBoxFontStyle.SelectedIndex = fontStyleReguler;
+          comboBoxFontStyle.SelectedIndex = fontStyleRegular;
           break;
       }
       // The cast can throw if the stored size lies outside the spinner range of 6 to 18 set in
@@ -201,7 +201,7 @@ namespace PelneNor.DataEditor
       FontStyle style = System.Drawing.FontStyle.Regular;
       switch (comboBoxFontStyle.SelectedIndex) {
         // These cases must match the order of the four style items added in InitializeComponent.
-        case fontStyleReguler:
+        case fontStyleRegular:
           style = System.Drawing.FontStyle.Regular;
           break;
         case fontStyleBold:

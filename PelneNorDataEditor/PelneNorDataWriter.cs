@@ -37,8 +37,7 @@ namespace PelneNor.DataEditor
 			// child elements are written with no namespace.
 			writer.WriteStartElement("records","http://www.records.example/ns/spacetime/2006/11");
 
-			PelneNorDataWriter dataEditorWriter = new PelneNorDataWriter(writer);
-			return dataEditorWriter;
+			return new PelneNorDataWriter(writer);
 		}
 
 		/// <summary>
@@ -618,10 +617,9 @@ namespace PelneNor.DataEditor
 				_b = (1 + 2 * _nutmp + _e2) * Math.Pow(_d, 3) / 6;
 				_mu = (5 - 2 * _e2 + 28 * _nutmp - 3 * Math.Pow(_e2, 2) + 8 * _g1 + 24 * Math.Pow(_nutmp, 2)) * Math.Pow(_d, 5) / 120;
 
-				LocationLL resultLocation = new LocationLL(
+				return new LocationLL(
 					(_latrad - _m * (_nd - _f + _n)) * 180 / Math.PI,
 					_lonzero - (_t - _b + _mu) / Math.Cos(_latrad) * 180 / Math.PI);
-				return resultLocation;
 			}
 		}
 	}
@@ -765,15 +763,13 @@ namespace PelneNor.DataEditor
 					+ 4 * Math.Pow(_ec, 2) * Math.Pow(Math.Cos(_latrad), 4)) * 1e16;
 			#endregion
 
-			LocationUtm resultLocation = new LocationUtm(
+			return new LocationUtm(
 				(_lonzero + 183) / 6,							//ゾーン
 				0.9996 * _zkeisu * _n * Math.Cos(_latrad) * 10000 * _l
 					+ 0.9996 * Math.Pow(_zkeisu, 3) * _n * Math.Pow(Math.Cos(_latrad), 3) / 6 * (1 - Math.Pow(Math.Tan(_latrad), 2) + _ec * Math.Pow(Math.Cos(_latrad), 2)) * 1e12 * Math.Pow(_l, 3)
 					+ 500000,																		//x座標
 				_lon * 0.9996 + _xkeisu * Math.Pow(_l, 2) + _ykeisu * Math.Pow(_l, 4)		//y座標
 				);
-
-			return resultLocation;
 		}
 	}
 	#endregion

@@ -181,17 +181,17 @@ namespace PelneNor.DataEditor
 
 			// Null here means a quoted field was still open at the end of the stream, and the
 			// partial record is dropped.
-			string[] distribution = readRecordData(readerSource);
+			string[] fields = readRecordData(readerSource);
 
-			if (distribution == null)
+			if (fields == null)
 			{
 				// レコードが存在しない場合は、false
 				return (false);
 			}
 
-			for (int loop = 0; loop < distribution.Length; loop++)
+			for (int loop = 0; loop < fields.Length; loop++)
 			{
-				Values.Add(distribution[loop]);
+				Values.Add(fields[loop]);
 			}
 
 			return (true);
