@@ -132,16 +132,16 @@ namespace PelneNor.DataEditor
 		/// <summary>
 		/// シンボルの種類：円
 		/// </summary>
-		public const int SymbleCircle = 0;
+		public const int SymbolCircle = 0;
 		/// <summary>
 		/// シンボルの種類：四角
 		/// </summary>
-		public const int SymbleRectangle = 1;
+		public const int SymbolRectangle = 1;
 
 		/// <summary>
 		/// シンボルの種類：三角
 		/// </summary>
-		public const int SymbleTriangle = 2;
+		public const int SymbolTriangle = 2;
 		#endregion
 
 		/// <summary>
@@ -170,7 +170,7 @@ namespace PelneNor.DataEditor
 		/// <summary>
 		/// データセット表示時の背景
 		/// </summary>
-		public static readonly Color ColorDetaset = Color.LightSkyBlue;
+		public static readonly Color ColorDataset = Color.LightSkyBlue;
 		/// <summary>
 		/// 位置情報表示時の背景
 		/// </summary>

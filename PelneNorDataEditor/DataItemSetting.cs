@@ -262,17 +262,17 @@ namespace PelneNor.DataEditor
 			int index = GetIndex(oldKey);
 			// Every item from index onward is removed and then re-added in the same order, so the
 			// renamed item keeps its position.
-			DataItemSetting[] setting = new DataItemSetting[this.Count - index];
-			for (int i = 0; i < setting.Length; i++)
+			DataItemSetting[] tail = new DataItemSetting[this.Count - index];
+			for (int i = 0; i < tail.Length; i++)
 			{
-				setting[i] = this[index];
+				tail[i] = this[index];
 				RemoveAt(index);
 			}
-			BaseAdd(newKey, setting[0]);
-			setting[0].Key = newKey;
-			for (int i = 1; i < setting.Length; i++)
+			BaseAdd(newKey, tail[0]);
+			tail[0].Key = newKey;
+			for (int i = 1; i < tail.Length; i++)
 			{
-				BaseAdd(setting[i].Key, setting[i]);
+				BaseAdd(tail[i].Key, tail[i]);
 			}
 		}
 
@@ -304,21 +304,21 @@ namespace PelneNor.DataEditor
 			// Swaps positions by removing the tail from the lower index and re-adding it. For
 			// example, with 5 items and indices 1 and 3, the tail holds 4 items and tail[0] swaps
 			// with tail[2].
-			DataItemSetting[] setting = new DataItemSetting[this.Count - indexA];
+			DataItemSetting[] tail = new DataItemSetting[this.Count - indexA];
 			int i;
-			for (i = 0; i < setting.Length; i++)
+			for (i = 0; i < tail.Length; i++)
 			{
-				setting[i] = this[indexA];
+				tail[i] = this[indexA];
 				RemoveAt(indexA);
 			}
-			DataItemSetting process =setting[0];
-			setting[0] = setting[indexB - indexA];
-			setting[indexB - indexA] = process;
+			DataItemSetting firstItem = tail[0];
+			tail[0] = tail[indexB - indexA];
+			tail[indexB - indexA] = firstItem;
 			
 			// Re-added with BaseAdd rather than Add, so the sort order does not undo the swap.
-			for (int j = 0; j < setting.Length; j++)
+			for (int j = 0; j < tail.Length; j++)
 			{
-				BaseAdd(setting[j].Key, setting[j]);
+				BaseAdd(tail[j].Key, tail[j]);
 			}
 		}
 
@@ -328,58 +328,58 @@ namespace PelneNor.DataEditor
 		/// </summary>
 		private void sortItemsByType()
 		{
-			// Known keys are moved to the end in a fixed order. The num items that remain in front
+			// Known keys are moved to the end in a fixed order. The other items that remain in front
 			// are then rotated behind them, keeping their relative order. For example, [A, Time,
 			// B, TimeFrom] becomes [A, B, TimeFrom, Time] and then [TimeFrom, Time, A, B].
-			int num =this.Count ;
+			int otherCount =this.Count ;
 			if (MoveToLast("TimeFrom"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("TimeTo"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("Time"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("Value"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("Ruler"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("Dataset"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("Latitude"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("Longitude"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("ResolutionMin"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("ResolutionMax"))
 			{
-				num--;
+				otherCount--;
 			}
 			if (MoveToLast("Detail"))
 			{
-				num--;
+				otherCount--;
 			}
 
 			// Index 0 is always the next leftover item, because each move shifts the rest down by
 			// one.
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < otherCount; i++)
 			{
 				MoveToLast(0);
 			}
@@ -392,14 +392,14 @@ namespace PelneNor.DataEditor
 		/// <returns>指定したデータ項目設定が存在するかどうか</returns>
 		private bool MoveToLast(string key)
 		{
-			DataItemSetting m = this[key];
-			if (m == null)
+			DataItemSetting item = this[key];
+			if (item == null)
 			{
 				return false;
 			}
 			// Removing and re-adding the item places it last.
 			BaseRemove(key);
-			BaseAdd(key, m);
+			BaseAdd(key, item);
 			return true;
 		}
 
@@ -410,13 +410,13 @@ namespace PelneNor.DataEditor
 		/// <returns>指定したインデックスのデータ項目設定が存在するかどうか</returns>
 		private bool MoveToLast(int index)
 		{
-			DataItemSetting m = this[index];
-			if (m == null)
+			DataItemSetting item = this[index];
+			if (item == null)
 			{
 				return false;
 			}
 			BaseRemoveAt(index);
-			BaseAdd(m.Key, m);
+			BaseAdd(item.Key, item);
 			return true;
 		}
 		/// <summary>
@@ -462,10 +462,10 @@ namespace PelneNor.DataEditor
 		public DataItemSettings()
 			: base()
 		{
-			initDefautItemSettings();
+			initDefaultItemSettings();
 		}
 
-		private void initDefautItemSettings()
+		private void initDefaultItemSettings()
 		{
 			// These are the templates for Add(string). Type "essential" or "optional" tells the
 			// fixed items apart from user items.
@@ -474,7 +474,7 @@ namespace PelneNor.DataEditor
 			defaultItemSettings.Add(new DataItemSetting("Time", resources.GetString("Label_Time"), "essential", Constants.ColorTime));
 			defaultItemSettings.Add(new DataItemSetting("Value", resources.GetString("Label_Value"), "essential", Constants.ColorValue));
 			defaultItemSettings.Add(new DataItemSetting("Ruler", resources.GetString("Label_Ruler"), "essential", Constants.ColorValue));
-			defaultItemSettings.Add(new DataItemSetting("Dataset", resources.GetString("Label_Detaset"), "essential", Constants.ColorDetaset));
+			defaultItemSettings.Add(new DataItemSetting("Dataset", resources.GetString("Label_Detaset"), "essential", Constants.ColorDataset));
 
 			defaultItemSettings.Add(new DataItemSetting("Latitude", resources.GetString("Label_Latitude"), "optional", Constants.ColorLocation));
 			defaultItemSettings.Add(new DataItemSetting("Longitude", resources.GetString("Label_Longitude"), "optional", Constants.ColorLocation));

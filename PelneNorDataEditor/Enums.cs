@@ -25,7 +25,7 @@ namespace PelneNor.DataEditor
 	}
 
 	/// <summary>
-	/// シンボルの形です。値は Constants.Symble* と comboBoxSymbolShape の並びに一致します。
+	/// シンボルの形です。値は Constants.Symbol* と comboBoxSymbolShape の並びに一致します。
 	/// </summary>
 	public enum SymbolTypeEnum
 	{

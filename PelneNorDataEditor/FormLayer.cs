@@ -20,7 +20,7 @@ namespace PelneNor.DataEditor
     {
         private const int groupBoxTimeOriginalHeight = 40;
         private const int groupBoxTimeOptionHeight = 70;
-        private const string newDatasetNamePrefix = @"Dataset";
+        private const string datasetItemKey = @"Dataset";
         #region スタイル定数
 
         private const int LayerHeightMin = 70;
@@ -69,9 +69,9 @@ namespace PelneNor.DataEditor
         private int[] symbolLocations = new int[] { 20, 85, 30, 60 };
 
         /// <summary>目盛帯描画開始位置のX座標1</summary>
-        private const int offetBaseX = 40;
+        private const int offsetBaseX = 40;
         /// <summary>目盛帯描画開始位置のY座標</summary>
-        private const int offetBaseY = 15;
+        private const int offsetBaseY = 15;
         /// <summary>目盛帯の分割数</summary>
         private const int intervalTicks = 10;
         /// <summary>主目盛・副目盛の高さ</summary>
@@ -289,10 +289,10 @@ namespace PelneNor.DataEditor
             this.comboBoxCalendar.SelectedIndex = appSettings.Calendar;
 
             updateStepLabel(0);
-            this.tabControlLayerMain.SelectedIndex = 0;
+            this.tabControlLayerMain.SelectedIndex = tabLoad;
             updateTabLoad();
 
-            buttonPrevious.Enabled = !(tabControlLayerMain.SelectedIndex == 0);
+            buttonPrevious.Enabled = !(tabControlLayerMain.SelectedIndex == tabLoad);
             buttonPrevious.BackColor = (buttonPrevious.Enabled)? previousButtonColor : Control.DefaultBackColor;
             buttonNext.Enabled = !(tabControlLayerMain.SelectedIndex == tabControlLayerMain.TabCount - 1);
             buttonNext.BackColor = (buttonNext.Enabled) ? nextButtonColor : Control.DefaultBackColor;
@@ -314,16 +314,16 @@ namespace PelneNor.DataEditor
         {
             switch (tabControlLayerMain.SelectedIndex)
             {
-                case 0:
+                case tabLoad:
                     updateTabLoad();
                     break;
-                case 1:
+                case tabData:
                     updateTabData();
                     break;
-                case 2:
-                    updateTabStayle();
+                case tabStyle:
+                    updateTabStyle();
                     break;
-                case 3:
+                case tabSave:
                     updateTabSave();
                     break;
             }
@@ -338,7 +338,7 @@ namespace PelneNor.DataEditor
         {
             switch (tabControlLayerMain.SelectedIndex)
             {
-                case 1:
+                case tabData:
                     DialogResult result;
                     // Going back from the data tab can discard all mappings. Yes rebuilds the
                     // layer, No keeps it, Cancel stays on the tab.
@@ -356,16 +356,16 @@ namespace PelneNor.DataEditor
                             return;
                     }
                     break;
-                case 2:
+                case tabStyle:
                     break;
-                case 3:
+                case tabSave:
                     break;
             }
             if (tabControlLayerMain.SelectedIndex > 0)
             {
                 tabControlLayerMain.SelectedIndex -= 1;
                 updateStepLabel(tabControlLayerMain.SelectedIndex);
-                buttonPrevious.Enabled = !(tabControlLayerMain.SelectedIndex == 0);
+                buttonPrevious.Enabled = !(tabControlLayerMain.SelectedIndex == tabLoad);
                 buttonPrevious.BackColor = (buttonPrevious.Enabled) ? previousButtonColor : Control.DefaultBackColor;
                 buttonNext.Enabled = !(tabControlLayerMain.SelectedIndex == tabControlLayerMain.TabCount - 1);
                 buttonNext.BackColor = (buttonNext.Enabled) ? nextButtonColor : Control.DefaultBackColor;
@@ -384,14 +384,14 @@ namespace PelneNor.DataEditor
         {
             switch (tabControlLayerMain.SelectedIndex)
             {
-                case 0:
+                case tabLoad:
                     if (!File.Exists(loadFilePath))
                     {
                         MessageBox.Show(this, "\"" + loadFilePath + "\" " + resources.GetString("FileNotFound_Text"), resources.GetString("FileNotFound_Title"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     break;
-                case 2:
+                case tabStyle:
                     // A missing title only raises a warning. The wizard still advances.
                     if (String.IsNullOrEmpty(textBoxLayerTitle.Text))
                     {
@@ -403,7 +403,7 @@ namespace PelneNor.DataEditor
             {
                 tabControlLayerMain.SelectedIndex += 1;
                 updateStepLabel(tabControlLayerMain.SelectedIndex);
-                buttonPrevious.Enabled = !(tabControlLayerMain.SelectedIndex == 0);
+                buttonPrevious.Enabled = !(tabControlLayerMain.SelectedIndex == tabLoad);
                 buttonPrevious.BackColor = (buttonPrevious.Enabled) ? previousButtonColor : Control.DefaultBackColor;
                 buttonNext.Enabled = !(tabControlLayerMain.SelectedIndex == tabControlLayerMain.TabCount - 1);
                 buttonNext.BackColor = (buttonNext.Enabled) ? nextButtonColor : Control.DefaultBackColor;
@@ -494,7 +494,7 @@ namespace PelneNor.DataEditor
         {
             // A new layer keeps the currently selected layer type.
             layer = new LayerSetting();
-            tabControlLayerMain.SelectedIndex = 0;
+            tabControlLayerMain.SelectedIndex = tabLoad;
             layer.LayerType = comboBoxLayerType.SelectedIndex;
             updateItemSettings();
 
@@ -997,7 +997,7 @@ namespace PelneNor.DataEditor
         private void FormLayer_DragEnter(object sender, DragEventArgs e)
         {
             // Files can be dropped only on the load tab.
-            if (tabControlLayerMain.SelectedIndex != 0)
+            if (tabControlLayerMain.SelectedIndex != tabLoad)
             {
                 return;
             }
@@ -1024,7 +1024,7 @@ namespace PelneNor.DataEditor
         /// <param name="e"></param>
         private void FormLayer_DragDrop(object sender, DragEventArgs e)
         {
-            if (tabControlLayerMain.SelectedIndex != 0)
+            if (tabControlLayerMain.SelectedIndex != tabLoad)
             {
                 return;
             }
@@ -1052,7 +1052,7 @@ namespace PelneNor.DataEditor
         /// </summary>
         private void updateTabData()
         {
-            updateListViewDetaset();
+            updateListViewDataset();
 
             this.listViewDataset.SelectedItems.Clear();
             this.listViewDataset.Items[0].Selected = true;
@@ -1400,7 +1400,7 @@ namespace PelneNor.DataEditor
             {
                 return;
             }
-            if (tabControlLayerMain.SelectedIndex == 1 && e.Button == MouseButtons.Right)
+            if (tabControlLayerMain.SelectedIndex == tabData && e.Button == MouseButtons.Right)
             {
                 //カラムの選択状態を解除してから選択する
                 dataGridViewFile.ClearSelection();
@@ -1797,16 +1797,16 @@ namespace PelneNor.DataEditor
             int i = 1;
             for (; i < layer.Datasets.Length; i++)
             {
-                bool result = false;
+                bool nameInUse = false;
                 for (int j = 0; j < layer.Datasets.Length; j++)
                 {
                     if (layer.Datasets[j].Name == "Dataset " + i)
                     {
-                        result = true;
+                        nameInUse = true;
                         break;
                     }
                 }
-                if (!result)
+                if (!nameInUse)
                 {
                     break;
                 }
@@ -1826,9 +1826,9 @@ namespace PelneNor.DataEditor
             layer.Datasets[layer.Datasets.Length - 1] = layer.Datasets[0].Clone();
             // The clone of dataset 0 drops the dataset-name item, which only dataset 0 carries in
             // name-column mode.
-            layer.Datasets[layer.Datasets.Length - 1].DataItems.Remove(newDatasetNamePrefix);
+            layer.Datasets[layer.Datasets.Length - 1].DataItems.Remove(datasetItemKey);
             layer.Datasets[layer.Datasets.Length - 1].Name = getNewDatasetName();
-            updateListViewDetaset();
+            updateListViewDataset();
             listViewDataset.SelectedItems.Clear();
             listViewDataset.Items[listViewDataset.Items.Count - 1].Selected = true;
             listViewDataset.Focus();
@@ -1858,13 +1858,11 @@ namespace PelneNor.DataEditor
                     e.CancelEdit = true;
                     listViewDataset.Items[0].Text = "default";
                     layer.Datasets[0].Name = "default";
-                    Font font = new Font(listViewDataset.Items[0].Font, FontStyle.Italic);
-                    listViewDataset.Items[0].Font = font;
+                    listViewDataset.Items[0].Font = new Font(listViewDataset.Items[0].Font, FontStyle.Italic);
                     return;
                 }
                 layer.Datasets[0].Name = e.Label;
-                Font font2 = new Font(listViewDataset.Items[0].Font, FontStyle.Regular);
-                listViewDataset.Items[0].Font = font2;
+                listViewDataset.Items[0].Font = new Font(listViewDataset.Items[0].Font, FontStyle.Regular);
                 return;
             }
             layer.Datasets[listViewDataset.SelectedItems[0].Index].Name = e.Label;
@@ -1886,7 +1884,7 @@ namespace PelneNor.DataEditor
                 Array.Copy(layer.Datasets, buffer, selectedIndex);
                 Array.Copy(layer.Datasets, selectedIndex + 1, buffer, selectedIndex, layer.Datasets.Length - selectedIndex - 1);
                 buffer.CopyTo(layer.Datasets = new DatasetSetting[buffer.Length], 0);
-                updateListViewDetaset();
+                updateListViewDataset();
                 listViewDataset.SelectedItems.Clear();
                 if (selectedIndex < listViewDataset.Items.Count)
                 {
@@ -1900,7 +1898,6 @@ namespace PelneNor.DataEditor
             }
             if (e.KeyData == Keys.F2 && listViewDataset.SelectedItems.Count > 0)
             {
-                int selectedIndex2 = listViewDataset.SelectedItems[0].Index;
                 listViewDataset.SelectedItems[0].BeginEdit();
             }
         }
@@ -1917,7 +1914,7 @@ namespace PelneNor.DataEditor
             DatasetSetting buffer = layer.Datasets[selectedIndex - 1];
             layer.Datasets[selectedIndex - 1] = layer.Datasets[selectedIndex];
             layer.Datasets[selectedIndex] = buffer;
-            updateListViewDetaset();
+            updateListViewDataset();
             listViewDataset.SelectedItems.Clear();
             listViewDataset.Items[selectedIndex - 1].Selected = true;
             listViewDataset.Focus();
@@ -1934,13 +1931,13 @@ namespace PelneNor.DataEditor
             DatasetSetting buffer = layer.Datasets[selectedIndex + 1];
             layer.Datasets[selectedIndex + 1] = layer.Datasets[selectedIndex];
             layer.Datasets[selectedIndex] = buffer;
-            updateListViewDetaset();
+            updateListViewDataset();
             listViewDataset.SelectedItems.Clear();
             listViewDataset.Items[selectedIndex + 1].Selected = true;
             listViewDataset.Focus();
         }
 
-        private void updateListViewDetaset()
+        private void updateListViewDataset()
         {
             listViewDataset.Items.Clear();
             for (int i = 0; i < layer.Datasets.Length; i++)
@@ -1950,8 +1947,7 @@ namespace PelneNor.DataEditor
             //defaultの書式
             if (listViewDataset.Items[0].Text == "default")
             {
-                Font font = new Font(listViewDataset.Items[0].Font, FontStyle.Italic);
-                listViewDataset.Items[0].Font = font;
+                listViewDataset.Items[0].Font = new Font(listViewDataset.Items[0].Font, FontStyle.Italic);
             }
             radioButtonDatasetColumn.Checked = layer.IsDatasetsColumn;
             radioButtonDatasetName.Checked = !layer.IsDatasetsColumn;
@@ -1959,10 +1955,10 @@ namespace PelneNor.DataEditor
             {
                 // Only dataset 0, and only in name-column mode, carries the item that maps the
                 // dataset name.
-                layer.Datasets[0].DataItems.Remove(newDatasetNamePrefix);
+                layer.Datasets[0].DataItems.Remove(datasetItemKey);
                 return;
             }
-            layer.Datasets[0].DataItems.Add(newDatasetNamePrefix);
+            layer.Datasets[0].DataItems.Add(datasetItemKey);
         }
 
         private void radioButtonDatasetColumn_CheckedChanged(object sender, EventArgs e)
@@ -1972,12 +1968,12 @@ namespace PelneNor.DataEditor
             // away saves that name and renames the dataset to "default".
             if (radioButtonDatasetColumn.Checked)
             {
-                layer.Datasets[0].DataItems.Remove(newDatasetNamePrefix);
+                layer.Datasets[0].DataItems.Remove(datasetItemKey);
                 layer.Datasets[0].Name = datasetNameBackup;
             }
             else
             {
-                layer.Datasets[0].DataItems.Add(newDatasetNamePrefix);
+                layer.Datasets[0].DataItems.Add(datasetItemKey);
                 datasetNameBackup = layer.Datasets[0].Name;
                 layer.Datasets[0].Name = "default";
             }
@@ -1985,7 +1981,7 @@ namespace PelneNor.DataEditor
             // tab skip the refresh.
             if (radioButtonDatasetColumn.Focused || radioButtonDatasetName.Focused)
             {
-                updateListViewDetaset();
+                updateListViewDataset();
                 listViewDataset.SelectedItems.Clear();
                 listViewDataset.Items[0].Selected = true;
                 updateListViewItems();
@@ -2036,12 +2032,12 @@ namespace PelneNor.DataEditor
         {
             // On the load tab the grid forwards file drops to the form handlers. On the data tab
             // it accepts dragged items.
-            if (tabControlLayerMain.SelectedIndex == 0)
+            if (tabControlLayerMain.SelectedIndex == tabLoad)
             {
                 FormLayer_DragEnter(sender, e);
                 return;
             }
-            if (tabControlLayerMain.SelectedIndex != 1)
+            if (tabControlLayerMain.SelectedIndex != tabData)
             {
                 return;
             }
@@ -2052,12 +2048,12 @@ namespace PelneNor.DataEditor
         }
         private void dataGridViewFile_DragDrop(object sender, DragEventArgs e)
         {
-            if (tabControlLayerMain.SelectedIndex == 0)
+            if (tabControlLayerMain.SelectedIndex == tabLoad)
             {
                 FormLayer_DragDrop(sender, e);
                 return;
             }
-            if (tabControlLayerMain.SelectedIndex != 1)
+            if (tabControlLayerMain.SelectedIndex != tabData)
             {
                 return;
             }
@@ -2083,7 +2079,7 @@ namespace PelneNor.DataEditor
         /// <summary>
         /// スタイルタブのアクティブ化処理
         /// </summary>
-        private void updateTabStayle()
+        private void updateTabStyle()
         {
             switch (layer.LayerType)
             {
@@ -2165,8 +2161,7 @@ namespace PelneNor.DataEditor
             //defaultの書式
             if (listViewDatasetStyle.Items[0].Text == "default")
             {
-                Font font = new Font(listViewDatasetStyle.Items[0].Font, FontStyle.Italic);
-                listViewDatasetStyle.Items[0].Font = font;
+                listViewDatasetStyle.Items[0].Font = new Font(listViewDatasetStyle.Items[0].Font, FontStyle.Italic);
             }
 
             listViewDatasetStyle.SelectedIndices.Clear();
@@ -2358,13 +2353,13 @@ namespace PelneNor.DataEditor
             // Plot height is the layer height minus both 35 px margins. Sample values are
             // percentages of it. Example: height 100 gives 30, and a value of 85 rises 25 px.
             int graphHeight = backgroundSize.Height - (marginTop + marginBottom);
-            int symbolYBase = backgroundLocation.Y + 35 + graphHeight;
+            int symbolYBase = backgroundLocation.Y + marginTop + graphHeight;
 
             for (int i = 0; i < symbolLocations.Length; i++)
             {
                 if (layer.LayerType == ((int)LayerTypeEnum.LineChart) && i > 0)
                 {
-                    graphics.DrawLine(new Pen(style.LineColor, style.LineWidht),
+                    graphics.DrawLine(new Pen(style.LineColor, style.LineWidth),
                         new Point(symbolWidth * (i + 0), symbolYBase - symbolLocations[i - 1] * graphHeight / 100),
                         new Point(symbolWidth * (i + 1), symbolYBase - symbolLocations[i - 0] * graphHeight / 100));
                 }
@@ -2423,10 +2418,10 @@ namespace PelneNor.DataEditor
             RulerLayerStyleSetting style = (RulerLayerStyleSetting)currentStyleSetting; //プレビューに表示させる線のスタイル
 
             //目盛描画連座標
-            int bufX = backgroundLocation.X + offetBaseX;
-            int bufY = backgroundLocation.Y + backgroundSize.Height - offetBaseY;
+            int bufX = backgroundLocation.X + offsetBaseX;
+            int bufY = backgroundLocation.Y + backgroundSize.Height - offsetBaseY;
             //サンプル文字描画
-            Point bufStringLocation = new Point(bufX - (int)graphics.MeasureString(StylePreviewSampleText, style.Font).Width / 2, bufY - offsetStringLabel - offetBaseY - (int)style.Font.Size);
+            Point bufStringLocation = new Point(bufX - (int)graphics.MeasureString(StylePreviewSampleText, style.Font).Width / 2, bufY - offsetStringLabel - offsetBaseY - (int)style.Font.Size);
             graphics.DrawString(StylePreviewSampleText, style.Font, new SolidBrush(style.FontColor), bufStringLocation);
             //主目盛描画
             if (!style.IsMainTickColorTransparent)
@@ -2741,13 +2736,11 @@ namespace PelneNor.DataEditor
                     e.CancelEdit = true;
                     listViewDatasetStyle.Items[0].Text = "default";
                     layer.Datasets[0].Name = "default";
-                    Font font = new Font(listViewDatasetStyle.Items[0].Font, FontStyle.Italic);
-                    listViewDatasetStyle.Items[0].Font = font;
+                    listViewDatasetStyle.Items[0].Font = new Font(listViewDatasetStyle.Items[0].Font, FontStyle.Italic);
                     return;
                 }
                 layer.Datasets[0].Name = e.Label;
-                Font font2 = new Font(listViewDatasetStyle.Items[0].Font, FontStyle.Regular);
-                listViewDatasetStyle.Items[0].Font = font2;
+                listViewDatasetStyle.Items[0].Font = new Font(listViewDatasetStyle.Items[0].Font, FontStyle.Regular);
                 return;
             }
             layer.Datasets[listViewDatasetStyle.SelectedItems[0].Index].Name = e.Label;
@@ -2762,7 +2755,6 @@ namespace PelneNor.DataEditor
         {
             if (e.KeyData == Keys.F2 && listViewDatasetStyle.SelectedItems.Count > 0)
             {
-                int selectedIndex = this.listViewDatasetStyle.SelectedItems[0].Index;
                 this.listViewDatasetStyle.SelectedItems[0].BeginEdit();
             }
         }
@@ -3087,7 +3079,7 @@ namespace PelneNor.DataEditor
         /// </summary>
         /// <param name="dataset"></param>
         /// <param name="record"></param>
-        private void initEvemtItems(DatasetSetting dataset, PelneNorDataRecord record)
+        private void initEventItems(DatasetSetting dataset, PelneNorDataRecord record)
         {
             // The event item keys are rebuilt for each dataset. The fixed key depends on the layer
             // type: "title" or "number". A key is then added for each user item.
@@ -3342,7 +3334,7 @@ namespace PelneNor.DataEditor
                     break;
             }
             // Every user item is copied from the row into the event item with the same key. The
-            // keys must already exist from initEvemtItems.
+            // keys must already exist from initEventItems.
             for (int i = 0; i < dataset.DataItems.Count; i++)
             {
                 if (dataset.DataItems[i].Type != "user")
@@ -3357,23 +3349,23 @@ namespace PelneNor.DataEditor
         /// <summary>
         /// 入力データファイルをHuTimeDataファイルに出力する
         /// </summary>
-        /// <param name="currentDataset"></param>
+        /// <param name="dataset"></param>
         /// <param name="reader"></param>
         /// <param name="writer"></param>
         /// <param name="errorLog"></param>
-        private void outputDataFile(DatasetSetting currentDataset, DataStreamReader reader, PelneNorDataWriter writer, StreamWriter errorLog)
+        private void outputDataFile(DatasetSetting dataset, DataStreamReader reader, PelneNorDataWriter writer, StreamWriter errorLog)
         {
             for (int i = 0; i < layer.Datasets.Length; i++)
             {
                 //データセットごとの処理
-                currentDataset = layer.Datasets[i];
+                dataset = layer.Datasets[i];
                 // Start the line counter at the number of skipped rows plus the title row. After
                 // the increment per record, log line numbers then match 1-based lines in the
                 // source file. Example: 2 skipped rows plus a title row start it at 3, so the
                 // first data record is logged as line 4.
                 readLineCount = (int)numericUpDownSkipRows.Value + (checkBoxTitleRow.Checked ? 1 : 0);
                 //時間設定が正しいかどうかを先に検証
-                if (!isValidTimeSetting(currentDataset))
+                if (!isValidTimeSetting(dataset))
                 {
                     errorRecordCount += totalRecordCount;
                     readRecordCount += totalRecordCount;
@@ -3381,11 +3373,11 @@ namespace PelneNor.DataEditor
                     labelReadValue.Refresh();
                     if (errorLog != null)
                     {
-                        errorLog.WriteLine("Dataset \"" + currentDataset.Name + "\" - Invalid Time Setting");
+                        errorLog.WriteLine("Dataset \"" + dataset.Name + "\" - Invalid Time Setting");
                     }
                 }
                 //代表値が正しいかどうかを先に検証
-                else if (!isValidEventItemsSetting(currentDataset))
+                else if (!isValidEventItemsSetting(dataset))
                 {
                     errorRecordCount += totalRecordCount;
                     readRecordCount += totalRecordCount;
@@ -3393,7 +3385,7 @@ namespace PelneNor.DataEditor
                     labelReadValue.Refresh();
                     if (errorLog != null)
                     {
-                        errorLog.WriteLine("Dataset \"" + currentDataset.Name + "\" - Invalid Value Setting");
+                        errorLog.WriteLine("Dataset \"" + dataset.Name + "\" - Invalid Value Setting");
                     }
                 }
                 else
@@ -3401,9 +3393,9 @@ namespace PelneNor.DataEditor
                     // The location mapping is checked once per dataset. A record with a bad
                     // location is still written, with only a warning logged, because location is
                     // optional.
-                    bool isValidLocationSetting = this.isValidLocationSetting(currentDataset);
+                    bool isValidLocationSetting = this.isValidLocationSetting(dataset);
                     PelneNorDataRecord record = new PelneNorDataRecord();
-                    initEvemtItems(currentDataset, record);
+                    initEventItems(dataset, record);
 
                     // Each dataset rereads the whole file from the first unskipped row. This is
                     // why the reader is rewound for every dataset.
@@ -3423,12 +3415,12 @@ namespace PelneNor.DataEditor
                         labelReadValue.Refresh();
 
                         //時間情報を保存
-                        if (!this.setTimeData(record, currentDataset, reader))
+                        if (!this.setTimeData(record, dataset, reader))
                         {
                             errorRecordCount++;
                             if (errorLog != null)
                             {
-                                errorLog.WriteLine("Dataset \"" + currentDataset.Name + "\" Line " + readLineCount.ToString("#,#0") + " - Invalid Time Data");
+                                errorLog.WriteLine("Dataset \"" + dataset.Name + "\" Line " + readLineCount.ToString("#,#0") + " - Invalid Time Data");
                             }
                             continue;
                         }
@@ -3437,54 +3429,54 @@ namespace PelneNor.DataEditor
                         {
                             // The placeholder name "default" is never written as a group name.
                             // Records of the unnamed dataset carry no group.
-                            if (currentDataset.Name != "default")
+                            if (dataset.Name != "default")
                             {
-                                record.Group = currentDataset.Name;
+                                record.Group = dataset.Name;
                             }
                         }
                         else
                         {
                             // In name-column mode the group comes from the mapped dataset-name
                             // item in each row, if that item exists.
-                            if (currentDataset.DataItems[newDatasetNamePrefix] != null)
+                            if (dataset.DataItems[datasetItemKey] != null)
                             {
-                                record.Group = getItemData(newDatasetNamePrefix, currentDataset, reader);
+                                record.Group = getItemData(datasetItemKey, dataset, reader);
                             }
                         }
 
                         // A fixed resolution is parsed from the stored value. Otherwise it is
                         // taken from the row. Anything unparsable, including an unmapped item that
                         // yields "", becomes NaN.
-                        if (currentDataset.DataItems["ResolutionMin"] != null && currentDataset.DataItems["ResolutionMin"].ValueType == "fix")
+                        if (dataset.DataItems["ResolutionMin"] != null && dataset.DataItems["ResolutionMin"].ValueType == "fix")
                         {
-                            if (!double.TryParse(currentDataset.DataItems["ResolutionMin"].Value, out record.ResolutionMin))
+                            if (!double.TryParse(dataset.DataItems["ResolutionMin"].Value, out record.ResolutionMin))
                             {
                                 record.ResolutionMin = double.NaN;
                             }
                         }
-                        else if (!double.TryParse(getItemData("ResolutionMin", currentDataset, reader), out record.ResolutionMin))
+                        else if (!double.TryParse(getItemData("ResolutionMin", dataset, reader), out record.ResolutionMin))
                         {
                             record.ResolutionMin = double.NaN;
                         }
-                        if (currentDataset.DataItems["ResolutionMax"] != null && currentDataset.DataItems["ResolutionMax"].ValueType == "fix")
+                        if (dataset.DataItems["ResolutionMax"] != null && dataset.DataItems["ResolutionMax"].ValueType == "fix")
                         {
-                            if (!double.TryParse(currentDataset.DataItems["ResolutionMax"].Value, out record.ResolutionMax))
+                            if (!double.TryParse(dataset.DataItems["ResolutionMax"].Value, out record.ResolutionMax))
                             {
                                 record.ResolutionMax = double.NaN;
                             }
                         }
-                        else if (!double.TryParse(getItemData("ResolutionMax", currentDataset, reader), out record.ResolutionMax))
+                        else if (!double.TryParse(getItemData("ResolutionMax", dataset, reader), out record.ResolutionMax))
                         {
                             record.ResolutionMax = double.NaN;
                         }
 
                         //代表値を保存
-                        if (!this.setEventItems(record, currentDataset, reader))
+                        if (!this.setEventItems(record, dataset, reader))
                         {
                             errorRecordCount++;
                             if (errorLog != null)
                             {
-                                errorLog.WriteLine("Dataset \"" + currentDataset.Name + "\" Line " + readLineCount.ToString("#,#0") + " - Invalid Value Data");
+                                errorLog.WriteLine("Dataset \"" + dataset.Name + "\" Line " + readLineCount.ToString("#,#0") + " - Invalid Value Data");
                             }
                             continue;
                         }
@@ -3492,7 +3484,7 @@ namespace PelneNor.DataEditor
                         //場所情報を保存
                         if (isValidLocationSetting)
                         {
-                            if (this.setLocationData(record, currentDataset, reader))
+                            if (this.setLocationData(record, dataset, reader))
                             {
                                 outputRecordCountLocation++;
                             }
@@ -3500,7 +3492,7 @@ namespace PelneNor.DataEditor
                             {
                                 if (errorLog != null)
                                 {
-                                    errorLog.WriteLine("Dataset \"" + currentDataset.Name + "\" Line " + readLineCount.ToString("#,#0") + " - Invalid Location Data (Warning)");
+                                    errorLog.WriteLine("Dataset \"" + dataset.Name + "\" Line " + readLineCount.ToString("#,#0") + " - Invalid Location Data (Warning)");
                                 }
                             }
                         }

@@ -11,9 +11,9 @@ namespace PelneNor.DataEditor
 	{
 		#region constant
 		// 凡例に使用するシンボルの種類を定義
-		private const int symbleCircle = Constants.SymbleCircle;
-		private const int symbleRectangle = Constants.SymbleRectangle;
-		private const int symbleTriangle = Constants.SymbleTriangle;
+		private const int symbolCircle = Constants.SymbolCircle;
+		private const int symbolRectangle = Constants.SymbolRectangle;
+		private const int symbolTriangle = Constants.SymbolTriangle;
 
 		// 凡例に使用する線の長さ
 		private const int lineLength = 50;
@@ -64,7 +64,7 @@ namespace PelneNor.DataEditor
 		{
 			// Setting control values fires their change handlers, which write the same values back
 			// and call UpdateStylePreview when there is a preview form. SymbolType must be 0 to 2,
-			// SymbolSize 1 to 10 and LineWidht 1 to 5, or the controls throw
+			// SymbolSize 1 to 10 and LineWidth 1 to 5, or the controls throw
 			// ArgumentOutOfRangeException.
 			updateControls();
 		}
@@ -108,7 +108,7 @@ namespace PelneNor.DataEditor
 
 			// 線の幅
 			// 設定値を反映
-			numericUpDownLineWidth.Value = currentSetting.LineWidht;
+			numericUpDownLineWidth.Value = currentSetting.LineWidth;
 		}
 
 		/// <summary>
@@ -134,8 +134,8 @@ namespace PelneNor.DataEditor
 			object sender,
 			EventArgs e)
 		{
-			// The index is stored as is, so the item order must match SymbleCircle 0,
-			// SymbleRectangle 1 and SymbleTriangle 2.
+			// The index is stored as is, so the item order must match SymbolCircle 0,
+			// SymbolRectangle 1 and SymbolTriangle 2.
 			currentSetting.SymbolType = comboBoxSymbolShape.SelectedIndex;
 			previewForm?.UpdateStylePreview();
 		}
@@ -216,7 +216,7 @@ namespace PelneNor.DataEditor
 			object sender,
 			EventArgs e)
 		{
-			currentSetting.LineWidht = System.Decimal.ToInt32(numericUpDownLineWidth.Value);
+			currentSetting.LineWidth = System.Decimal.ToInt32(numericUpDownLineWidth.Value);
 			previewForm?.UpdateStylePreview();
 		}
 

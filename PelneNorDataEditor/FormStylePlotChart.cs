@@ -12,9 +12,9 @@ namespace PelneNor.DataEditor
         /// These values follow the item order of comboBoxSymbolShape, because SymbolType is stored
         /// as the selected index.
         /// </summary>
-        private const int symbleCircle = 0;
-        private const int symbleRectangle = 1;
-        private const int symbleTriangle = 2;
+        private const int symbolCircle = 0;
+        private const int symbolRectangle = 1;
+        private const int symbolTriangle = 2;
 
         private const int lineLength = 50;
 

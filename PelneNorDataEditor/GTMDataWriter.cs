@@ -163,27 +163,27 @@ namespace PelneNor.DataEditor
 			//S<layerType>
 			switch (layer.LayerType)
 			{
-				// Types 0 and any unknown value write an empty layerType, but their styles still
-				// go through the default band plus font branch below.
-				case 0:
+				// ChronologicalTable and any unknown value write an empty layerType, but their styles
+				// still go through the default band plus font branch below.
+				case ((int)LayerTypeEnum.ChronologicalTable):
 					writer.WriteElementString("layerType", nsHgis, null);
 					break;
-				case 1:
+				case ((int)LayerTypeEnum.PlotChart):
 					writer.WriteElementString("layerType", nsHgis, "PlotChartLayer");
 					break;
-				case 2:
+				case ((int)LayerTypeEnum.LineChart):
 					writer.WriteElementString("layerType", nsHgis, "LineChartLayer");
 					break;
-				case 3:
+				case ((int)LayerTypeEnum.BarChart):
 					writer.WriteElementString("layerType", nsHgis, "BarChartLayer");
 					break;
-				case 4:
+				case ((int)LayerTypeEnum.Mask):
 					writer.WriteElementString("layerType", nsHgis, "MaskLayer");
 					break;
-				case 5:
+				case ((int)LayerTypeEnum.Ruler):
 					writer.WriteElementString("layerType", nsHgis, "TimeChartLayer");
 					break;
-				case 6:
+				case ((int)LayerTypeEnum.SimulationEventLayer):
 					writer.WriteElementString("layerType", nsHgis, "TimeChartLayer2");
 					break;
 				default:
@@ -199,26 +199,26 @@ namespace PelneNor.DataEditor
 				// and leaves the document half written.
 				switch (layer.LayerType)
 				{
-					case 1:
+					case ((int)LayerTypeEnum.PlotChart):
 						writeSymbolStyle((ChartLayerStyleSetting)layer.Datasets[n].Style, layer.Datasets[n].Name);
 						break;
-					case 2:
+					case ((int)LayerTypeEnum.LineChart):
 						writeSymbolStyle((ChartLayerStyleSetting)layer.Datasets[n].Style, layer.Datasets[n].Name);
 						writeLineStyle((ChartLayerStyleSetting)layer.Datasets[n].Style, layer.Datasets[n].Name);
 						break;
-					case 3:
+					case ((int)LayerTypeEnum.BarChart):
 						writeBarStyle((ChartLayerStyleSetting)layer.Datasets[n].Style, layer.Datasets[n].Name);
 						break;
-					case 4:
+					case ((int)LayerTypeEnum.Mask):
 						writeBandStyle(layer.Datasets[n].Style, layer.Datasets[n].Name);
 						break;
-					case 5:
+					case ((int)LayerTypeEnum.Ruler):
 						writeFontStyle(layer.Datasets[n].Style, layer.Datasets[n].Name);
 						// Only the tick style has no group attribute, so with several datasets the
 						// scaleMain and scaleSub pairs repeat with nothing to tell them apart.
 						writeTickStyle((RulerLayerStyleSetting)layer.Datasets[n].Style);
 						break;
-					case 6:
+					case ((int)LayerTypeEnum.SimulationEventLayer):
 						writeBandStyle(layer.Datasets[n].Style, layer.Datasets[n].Name);
 						writeFontStyle(layer.Datasets[n].Style, layer.Datasets[n].Name);//テキスト出力
 						break;
@@ -411,7 +411,7 @@ namespace PelneNor.DataEditor
 			}
 
 			//S<thin>
-			writer.WriteElementString("thin", nsHgis, setting.LineWidht.ToString());
+			writer.WriteElementString("thin", nsHgis, setting.LineWidth.ToString());
 			//E<thin>
 
 			//S<lineColor>

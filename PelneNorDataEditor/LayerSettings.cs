@@ -155,7 +155,7 @@ namespace PelneNor.DataEditor
 		/// <summary>
 		/// 折れ線の太さを取得または設定します。
 		/// </summary>
-		public int LineWidht = 2;
+		public int LineWidth = 2;
 		#endregion
 
 
@@ -194,7 +194,7 @@ namespace PelneNor.DataEditor
 			((ChartLayerStyleSetting)target).SymbolType = this.SymbolType;
 			((ChartLayerStyleSetting)target).SymbolSize = this.SymbolSize;
 			((ChartLayerStyleSetting)target).LineColor = this.LineColor;
-			((ChartLayerStyleSetting)target).LineWidht = this.LineWidht;
+			((ChartLayerStyleSetting)target).LineWidth = this.LineWidth;
 			// The target must be a ChartLayerStyleSetting, or the casts above throw
 			// InvalidCastException.
 			base.CopyTo(target);
